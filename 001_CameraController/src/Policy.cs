@@ -1,0 +1,27 @@
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+
+namespace CameraController
+{
+    public partial class Policy : Form
+    {
+        public Policy()
+        {
+            InitializeComponent();
+            // The path is built from the current directory, not the executable's folder, so
+            // starting the app from elsewhere makes LoadFile fail.
+            string imagePath = Path.Combine(Directory.GetCurrentDirectory(), "UserExperienceillustrate", "User Experience -EnglishForApp(final).rtf");
+            richTextBox1.LoadFile(imagePath, RichTextBoxStreamType.RichText);
+
+        }
+
+        private void richTextBox1_LinkClicked(object sender, LinkClickedEventArgs e)
+        {
+            // Process.Start passes the link text to the shell, which opens it with its default
+            // handler.
+            string url = e.LinkText;
+            System.Diagnostics.Process.Start(url);
+        }
+    }
+}

@@ -1,0 +1,385 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Text;
+
+namespace CameraController
+{
+    class Visca
+    {
+        /// <summary>
+        /// Receive timeout in milliseconds, applied to every query. Each part can take up to two
+        /// timeouts when the retry path runs.
+        /// </summary>
+        private static int UDP_Timeout = 500;
+
+        /// <summary>
+        /// Fetch nickname (2 components summed: Part1 + Part2) with retry behavior.
+        /// </summary>
+        /// <param name="ip"></param>
+        /// <returns></returns>
+        public static string GetDeviceName(string ip)
+        {
+            string partOne = GetDeviceName1(ip);
+            string partTwo = GetDeviceName2(ip);
+
+            // A first part shorter than 12 characters is taken as the whole name, and part two is
+            // dropped. Failed reads return "" from the retry path, so an empty first part also
+            // ends here.
+            if (partOne.Length < 12) return partOne;
+            // When both reads return the same 12 characters, the second read is taken as a repeat
+            // of the first, not a continuation, so it is returned once.
+            if (partOne.Length == 12 && partOne == partTwo) return partOne;
+
+            return partOne + partTwo;
+        }
+
+        private static string GetDeviceName1(string ip)
+        {
+            try
+            {
+                using (var client = new System.Net.Sockets.UdpClient())
+                {
+                    client.Connect(ip, 52381);
+                    client.Client.ReceiveTimeout = UDP_Timeout;
+
+                    var remoteEP = (System.Net.IPEndPoint)client.Client.RemoteEndPoint;
+
+                    var hex = "010000050000000081097ECEFF";
+
+                    byte[] msg1 = Enumerable.Range(0, hex.Length)
+                                         .Where(x => x % 2 == 0)
+                                         .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
+                                         .ToArray();
+                    client.Send(msg1, msg1.Length);
+
+                    byte[] msg2 = client.Receive(ref remoteEP);
+
+                    var ch = '\0'.ToString();
+                    // Takes the 12 bytes that sit just before the final byte of the reply and
+                    // strips NUL padding. A reply shorter than 13 bytes throws, and the catch then
+                    // falls through to the retry path.
+                    var s = Encoding.ASCII.GetString(msg2, msg2.Length - 13, 12).Replace(ch, "");
+
+                    return s;
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteLog.Write("Get Device Name Error: " + ip + ", Message: " + ex.Message);
+                return GetDeviceName_Retry(ip);
+            }
+        }
+
+        /// <summary>
+        /// Fetch nickname part two.
+        /// </summary>
+        /// <param name="ip"></param>
+        /// <returns></returns>
+        private static string GetDeviceName2(string ip)
+        {
+            try
+            {
+                using (var client = new System.Net.Sockets.UdpClient())
+                {
+                    client.Connect(ip, 52381);
+                    client.Client.ReceiveTimeout = UDP_Timeout;
+
+                    var remoteEP = (System.Net.IPEndPoint)client.Client.RemoteEndPoint;
+
+                    var hex = "010000050000000081097EDEFF";
+
+                    byte[] msg1 = Enumerable.Range(0, hex.Length)
+                                         .Where(x => x % 2 == 0)
+                                         .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
+                                         .ToArray();
+                    client.Send(msg1, msg1.Length);
+
+                    byte[] msg2 = client.Receive(ref remoteEP);
+
+                    var ch = '\0'.ToString();
+                    // Part two is read from a fixed offset instead: 4 bytes starting at byte 10. A
+                    // reply shorter than 14 bytes throws and goes to the retry path.
+                    var s = Encoding.ASCII.GetString(msg2, 10, 4).Replace(ch, "");
+
+                    return s;
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteLog.Write("Get Device Name Error: " + ip + ", Message: " + ex.Message);
+                // This retry sends the part-one query, not the part-two query. If part two fails,
+                // GetDeviceName then compares or appends a part-one style result.
+                return GetDeviceName_Retry(ip);
+            }
+        }
+
+        /// <summary>
+        /// Get device name (retry with port 39749 variant).
+        /// </summary>
+        /// <param name="ip"></param>
+        /// <returns></returns>
+        public static string GetDeviceName_Retry(string ip)
+        {
+            try
+            {
+                using (var client = new System.Net.Sockets.UdpClient())
+                {
+                    client.Client.ReceiveTimeout = UDP_Timeout;
+
+                    IPAddress ipAddr = IPAddress.Parse(ip);
+                    var remoteEP = new IPEndPoint(ipAddr, 52381);
+                    var receiveEP = new IPEndPoint(ipAddr, 39749);
+
+                    var hex = "010000050000000081097ECEFF";
+
+                    byte[] msg1 = Enumerable.Range(0, hex.Length)
+                                         .Where(x => x % 2 == 0)
+                                         .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
+                                         .ToArray();
+                    client.Send(msg1, msg1.Length, remoteEP);
+
+                    // The reply is expected from the camera on port 39749, while the query goes to
+                    // 52381. Receive overwrites receiveEP with the actual sender.
+                    byte[] msg2 = client.Receive(ref receiveEP);
+
+                    var ch = '\0'.ToString();
+                    var s = Encoding.ASCII.GetString(msg2, msg2.Length - 13, 12).Replace(ch, "");
+
+                    return s;
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteLog.Write("Get Device Name Retry Error: " + ip + ", Message: " + ex.Message);
+                // Empty is the final fallback, and GetDeviceName then returns it through its
+                // length check.
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// Set device name.
+        /// </summary>
+        /// <param name="ip"></param>
+        /// <param name="deviceName"></param>
+        public static void SetDeviceName(string ip, string deviceName)
+        {
+            // Names longer than 16 characters would overflow the fixed 16-byte field, so they are
+            // rejected with only a log entry.
+            if (string.IsNullOrEmpty(deviceName) || deviceName.Length > 16)
+            {
+                WriteLog.Write("Invalid Device Name: " + deviceName);
+                return;
+            }
+
+            // The length byte counts the name characters plus 4. For example, "CAM1" gives 8,
+            // formatted as "08".
+            var len = deviceName.Length + 4; //01 00 00 10 00 00 00 00 81 01 CE FF + Len
+            // strHexLen is computed but never appended to the packet sent below.
+            string strHexLen = len.ToString("X2").ToUpper();
+
+            // Each character becomes its code as two hex digits. Codes above 0xFF produce more
+            // digits, which shifts the padding count and the packet layout.
+            string str = string.Concat(((IEnumerable<char>)deviceName).Select(c => Convert.ToInt32(c).ToString("X2").ToUpper()));
+
+            // Pads with 00 bytes until the name field is 16 bytes. For example, a 4-character name
+            // gets 12 pad bytes.
+            while ((str.Length / 2) < 16)
+            {
+                str = str + "00";
+            }
+
+            // Terminator byte after the 16-byte name field, giving 17 bytes of name data.
+            str += "FF"; // total 16
+
+            try
+            {
+                using (var client = new System.Net.Sockets.UdpClient())
+                {
+                    // Fire-and-forget: no receive timeout is set and no acknowledgement is read,
+                    // so the caller cannot learn whether the camera accepted the name.
+                    client.Connect(ip, 52381);
+
+                    var hex = "01000010000000008101CE" + str;
+                    byte[] msg = Enumerable.Range(0, hex.Length)
+                                         .Where(x => x % 2 == 0)
+                                         .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
+                                         .ToArray();
+                    client.Send(msg, msg.Length);
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteLog.Write("Set Device Name Error: " + ex.Message + ", ip: " + ip);
+            }
+        }
+
+        /// <summary>
+        /// Get project name (joins Part1 and Part2).
+        /// </summary>
+        /// <param name="ip"></param>
+        /// <returns></returns>
+        public static string GetProjectName(string ip)
+        {
+            // Both parts are always queried and simply joined. Each one falls back to "" on its
+            // own failure, so a partial name can come back without error.
+            string partOne = GetProjectName_Part1(ip);
+            string partTwo = GetProjectName_Part2(ip);
+            return partOne + partTwo;
+        }
+
+        /// <summary>
+        /// Get project name Part1.
+        /// </summary>
+        /// <param name="ip"></param>
+        /// <returns></returns>
+        private static string GetProjectName_Part1(string ip)
+        {
+            try
+            {
+                // This client is not wrapped in a using block, so its socket stays open until it
+                // is finalized.
+                var udpClient = new System.Net.Sockets.UdpClient();
+                udpClient.Connect(ip, 52381);
+                udpClient.Client.ReceiveTimeout = UDP_Timeout;
+
+                var remoteEP = (System.Net.IPEndPoint)udpClient.Client.RemoteEndPoint;
+
+                var hex = "01000006000000008109700000FF";
+
+                byte[] msg1 = Enumerable.Range(0, hex.Length)
+                                     .Where(x => x % 2 == 0)
+                                     .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
+                                     .ToArray();
+
+                udpClient.Send(msg1, msg1.Length);
+                byte[] msg2 = udpClient.Receive(ref remoteEP);
+
+                var ch = '\0'.ToString();
+                // Same trailing 12-byte slice as the nickname part-one read, with NUL padding
+                // removed.
+                var s = Encoding.ASCII.GetString(msg2, msg2.Length - 13, 12).Replace(ch, "");
+                return s;
+            }
+            catch (Exception)
+            {
+                // The first failure is swallowed without a log entry; only a failure of the retry
+                // is logged.
+                return GetProjectName_Part1_Retry(ip);
+            }
+        }
+
+        /// <summary>
+        /// Get project name Part1 (retry with port 39749 variant).
+        /// </summary>
+        /// <param name="ip"></param>
+        /// <returns></returns>
+        private static string GetProjectName_Part1_Retry(string ip)
+        {
+            try
+            {
+                var udpClient = new System.Net.Sockets.UdpClient();
+                udpClient.Client.ReceiveTimeout = UDP_Timeout;
+
+                IPAddress ipAddr = IPAddress.Parse(ip);
+                var remoteEP = new IPEndPoint(ipAddr, 52381);
+                var receiveEP = new IPEndPoint(ipAddr, 39749);
+
+                var hex = "01000006000000008109700000FF";
+
+                byte[] msg1 = Enumerable.Range(0, hex.Length)
+                                     .Where(x => x % 2 == 0)
+                                     .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
+                                     .ToArray();
+
+                udpClient.Send(msg1, msg1.Length, remoteEP);
+                byte[] msg2 = udpClient.Receive(ref receiveEP);
+
+                var ch = '\0'.ToString();
+                var s = Encoding.ASCII.GetString(msg2, msg2.Length - 13, 12).Replace(ch, "");
+                return s;
+            }
+            catch (Exception ex)
+            {
+                WriteLog.Write("Get Project Name(Part1) Error:" + ip + ",Message:" + ex.Message);
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// Get project name (part two of project name).
+        /// </summary>
+        /// <param name="ip"></param>
+        /// <returns></returns>
+        private static string GetProjectName_Part2(string ip)
+        {
+            try
+            {
+                var udpClient = new System.Net.Sockets.UdpClient();
+                udpClient.Connect(ip, 52381);
+                udpClient.Client.ReceiveTimeout = UDP_Timeout;
+
+                var remoteEP = (System.Net.IPEndPoint)udpClient.Client.RemoteEndPoint;
+
+                // Differs from the Part1 query only in the byte before FF, which selects the
+                // second half of the project name.
+                var hex = "01000006000000008109700001FF";
+
+                byte[] msg1 = Enumerable.Range(0, hex.Length)
+                                     .Where(x => x % 2 == 0)
+                                     .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
+                                     .ToArray();
+
+                udpClient.Send(msg1, msg1.Length);
+                byte[] msg2 = udpClient.Receive(ref remoteEP);
+
+                var ch = '\0'.ToString();
+                var s = Encoding.ASCII.GetString(msg2, msg2.Length - 13, 12).Replace(ch, "");
+                return s;
+            }
+            catch (Exception)
+            {
+                return GetProjectName_Part2_Retry(ip);
+            }
+        }
+
+        /// <summary>
+        /// Get project name Part2 (retry with port 39749 variant).
+        /// </summary>
+        /// <param name="ip"></param>
+        /// <returns></returns>
+        private static string GetProjectName_Part2_Retry(string ip)
+        {
+            try
+            {
+                var udpClient = new System.Net.Sockets.UdpClient();
+                udpClient.Client.ReceiveTimeout = UDP_Timeout;
+
+                IPAddress ipAddr = IPAddress.Parse(ip);
+                var remoteEP = new IPEndPoint(ipAddr, 52381);
+                var receiveEP = new IPEndPoint(ipAddr, 39749);
+
+                var hex = "01000006000000008109700001FF";
+
+                byte[] msg1 = Enumerable.Range(0, hex.Length)
+                                     .Where(x => x % 2 == 0)
+                                     .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
+                                     .ToArray();
+
+                udpClient.Send(msg1, msg1.Length, remoteEP);
+                byte[] msg2 = udpClient.Receive(ref receiveEP);
+
+                var ch = '\0'.ToString();
+                var s = Encoding.ASCII.GetString(msg2, msg2.Length - 13, 12).Replace(ch, "");
+                return s;
+            }
+            catch (Exception ex)
+            {
+                WriteLog.Write("Get Project Name(Part2) Error:" + ip + ",Message:" + ex.Message);
+                return "";
+            }
+        }
+    }
+}

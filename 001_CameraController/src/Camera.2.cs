@@ -1,4 +1,3 @@
-using OnvifDiscoveryLib;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -16,7 +15,6 @@ using System.Runtime.CompilerServices;
 using System.ServiceModel.PeerResolvers;
 using System.Diagnostics;
 using System.Diagnostics.Eventing.Reader;
-using CameraController.PresetControl;
 using System.Security.Policy;
 
 namespace CameraController

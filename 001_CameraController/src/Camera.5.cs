@@ -1,4 +1,3 @@
-using OnvifDiscoveryLib;
 using System.Drawing.Imaging;
 using System.Net.Http;
 using System.Threading;

@@ -23,7 +23,6 @@ namespace CameraController {
         public NineView nineView;
         public SixteenView SixteenView;
 
-        private NDIFourView NDIfourView;
         private USBView usbView;
 
         private DataTable dt_RTSP;

@@ -1,5 +1,3 @@
-using CameraController.StaticClass;
-using OnvifDiscoveryLib;
 using System;
 using System.Collections.Generic;
 using System.Data;

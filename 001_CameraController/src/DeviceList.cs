@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.ServiceModel.Discovery;
 using Vlc.DotNet.Forms;
 using System.Net.NetworkInformation;
-using System.Windows.Media.Media3D;
-using System.Windows.Interop;
 using System.Windows;
 using CameraController.Properties;
 using static CameraController.SQLite;

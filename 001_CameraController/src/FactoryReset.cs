@@ -1,4 +1,3 @@
-using OnvifDiscoveryLib;
 using System;
 using System.Data;
 using System.Linq;

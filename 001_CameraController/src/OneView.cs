@@ -1,6 +1,5 @@
 using CameraController.Properties;
 using Dapper;
-using MoveCamera.API;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -13,7 +12,6 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Threading;
-using ONVIF.API;
 using Vlc.DotNet.Core;
 using Vlc.DotNet.Core.Interops.Signatures;
 using Vlc.DotNet.Forms;

@@ -14,11 +14,11 @@ namespace CameraController
     internal class SQLite
     {
         //database connection等路徑
-        private static string dbDir = Application.StartupPath + @"db";
-        public static string dbPath_deviceList = dbDir + @"\deviceList.sqlite";
-        public static string dbPath_group = dbDir + @"\deviceList.sqlite";
-        public static string dbPath_belongs = dbDir + @"\deviceList.sqlite";
-        public static string dbPath_userView = dbDir + @"\deviceList.sqlite";
+        private static string dbDir = Path.Combine(Application.StartupPath, "db");
+        public static string dbPath_deviceList = Path.Combine(dbDir, "deviceList.sqlite");
+        public static string dbPath_group = Path.Combine(dbDir, "deviceList.sqlite");
+        public static string dbPath_belongs = Path.Combine(dbDir, "deviceList.sqlite");
+        public static string dbPath_userView = Path.Combine(dbDir, "deviceList.sqlite");
         public static string dbStr_deviceList = "data source=" + dbPath_deviceList;
         public static string dbStr_group = "data source=" + dbPath_group;
         public static string dbStr_belongs = "data source=" + dbPath_belongs;

@@ -25,6 +25,7 @@ namespace CameraController
         public LoginPage LoginPageForm;
         public SWInformation Software_Info;
         public string Win_Version = "";
+        public string userName = "";
 
         private System.Windows.Forms.Timer clickTimer;
         private const int DisableTime = 600;
@@ -65,6 +66,7 @@ namespace CameraController
             if(Win_Version == "Velvito") {
                 buttonSetting.Visible = false;
             }
+            this.userName = userName;
             managementForm = new Management(this,Win_Version);
             settingForm = new Setting(this,Win_Version);
             cameraForm = new Camera(this, userName, role, Win_Version);
@@ -441,7 +443,7 @@ namespace CameraController
                     break;
                 // Any edition other than "Velvito" gets the default icon and logo.
                 default:
-                    this.Icon = CameraController.Properties.Resources.Lumens_Camera_Controller_icon;
+                    this.Icon = CameraController.Properties.Resources.Teltavex_Camera_Controller_icon;
                     this.Logo.Image = CameraController.Properties.Resources.logopage;
                     break;
             }

@@ -6,7 +6,7 @@ namespace CameraController
 {
     public partial class Management : Form
     {
-        MainPage frm;
+        public MainPage frm;
         public Device deviceForm;
         private Group groupForm;
         private User userForm;

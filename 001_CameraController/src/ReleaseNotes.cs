@@ -93,7 +93,7 @@ namespace CameraController
             }
             else
             {
-                this.Icon = Resources.Lumens_Camera_Controller_icon;
+                this.Icon = Resources.Teltavex_Camera_Controller_icon;
             }
         }
 

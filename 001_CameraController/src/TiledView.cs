@@ -1,0 +1,298 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Vlc.DotNet.Core;
+using Vlc.DotNet.Core.Interops.Signatures;
+using Vlc.DotNet.Forms;
+
+namespace CameraController
+{
+    /// <summary>
+    /// A page of live tiles, one for each row of the page, as SixteenView shows sixteen. FourView
+    /// and NineView lay out their tiles and hand them over through Tiles.
+    /// </summary>
+    public class TiledView : Form
+    {
+        private Camera CameraForm;
+        private DataTable current_dt;
+        private int currentPage = 1;
+        private object vlc_Lock = new object();
+
+        /// <summary>vlcControl1 … vlcControlN in page order.</summary>
+        protected virtual VlcControl[] Tiles => new VlcControl[0];
+
+        /// <summary>
+        /// CurrentPage is 1-based. The Camera page's previous and next buttons follow it.
+        /// </summary>
+        protected void ShowPage(DataTable dt, int CurrentPage, Camera cm)
+        {
+            CameraForm = cm;
+            current_dt = dt;
+            currentPage = CurrentPage;
+            cm.previousBtn.Enabled = currentPage != 1;
+            // Ceiling division: 5 rows give two pages of four.
+            int maxpage = (dt.Rows.Count + Tiles.Length - 1) / Tiles.Length;
+            cm.nextBtn.Enabled = currentPage < maxpage;
+            ReloadView(dt);
+        }
+
+        public void VLC_Dispose()
+        {
+            foreach (VlcControl vlc in Tiles)
+            {
+                VLC_Clear(vlc);
+            }
+        }
+
+        /// <summary>
+        /// Gives each tile of the page its row's device and plays the cameras that are on.
+        /// </summary>
+        private void ReloadView(DataTable dt)
+        {
+            VLC_MouseEnable();
+            DataRow[] page = dt.Rows.Cast<DataRow>().Skip(Tiles.Length * (currentPage - 1)).Take(Tiles.Length).ToArray();
+            for (int i = 0; i < page.Length; i++)
+            {
+                DataRow row = page[i];
+                if (string.IsNullOrEmpty(row["SourceStream"].ToString())) continue;
+                string status = Power.GetStatus(row["ip"].ToString());
+                Tiles[i].Tag = new VlcDetails(row["deviceName"].ToString(), row["ip"].ToString(), row["model"].ToString(), row["MAC"].ToString(), status, row["SourceStream"].ToString());
+            }
+
+            foreach (VlcControl vlc in Tiles.Where(x => x.Tag != null))
+            {
+                VlcDetails details = vlc.Tag as VlcDetails;
+                if (details.RTSP_Address == "not support")
+                {
+                    vlc.BackgroundImage = Properties.Resources.LiveStreamUnavailable;
+                    continue;
+                }
+                if (details.status != "ON")
+                {
+                    vlc.BackgroundImage = Properties.Resources.CameraOff;
+                    continue;
+                }
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    vlcControl_Mute(vlc);
+                    vlc.BackgroundImage = Properties.Resources.Connecting;
+                    lock (vlc_Lock)
+                    {
+                        vlc.Play(details.RTSP_Address, new string[] { ":network-caching=100" });
+                    }
+                });
+            }
+        }
+
+        /// <summary>
+        /// Selects the tile's device on the Camera page, as SixteenView does.
+        /// </summary>
+        protected void vlcControl_Click(object sender, EventArgs e)
+        {
+            var vlc = (VlcControl)sender;
+            CameraForm.SelectedPreviewCancel();
+            if (vlc.Tag != null)
+            {
+                VlcDetails details = vlc.Tag as VlcDetails;
+                CameraForm.devicebox.SelectedItem = null;
+                CameraForm.devicebox.SelectedItem = CameraForm.devicebox.Items.Cast<deviceItem>().Where(x => x.MAC == details.Mac).FirstOrDefault();
+
+                CameraForm.current_IP = details.IP;
+                CameraForm.current_Model = details.Model;
+                CameraForm.current_Mac = details.Mac;
+
+                CameraForm.TrackModeList.Items.AddRange(CheckSupport.TrackModeList(details.Model));
+
+                CameraForm.AFMFStatus_Print(CameraForm.current_IP);
+                CameraForm.AutoTrackStatus_Print(CameraForm.current_IP, CameraForm.current_Model);
+                CameraForm.TrackModeList_Print(CameraForm.current_IP, CameraForm.current_Model);
+                CameraForm.TrackSenseList_Print(CameraForm.current_IP, CameraForm.current_Model);
+                CameraForm.FrameSenseList_Print(CameraForm.current_IP, CameraForm.current_Model);
+
+                CameraForm.SelectedVLC = vlc;
+                CameraForm.Preset_load(CameraForm.current_Mac);
+
+                CameraForm.CorrectionBtn_CheckAndEnable(details.Model);
+
+                CameraForm.Open_PTZFBtn();
+
+                CameraForm.GetDeviceStatusTimer.Enabled = true;
+            }
+            FocusVLC(vlc);
+        }
+
+        protected void VlclibDirectoryNeed(object sender, VlcLibDirectoryNeededEventArgs e)
+        {
+            e.VlcLibDirectory = new DirectoryInfo(Path.Combine(Directory.GetCurrentDirectory(), "libvlc", IntPtr.Size == 4 ? "win-x86" : "win-x64"));
+        }
+
+        private void VLC_MouseEnable()
+        {
+            foreach (VlcControl vlc in Tiles)
+            {
+                vlc.Video.AspectRatio = "17:10";
+                vlc.Video.IsKeyInputEnabled = false;
+                vlc.Video.IsMouseInputEnabled = false;
+            }
+        }
+
+        private void FocusVLC(VlcControl vc)
+        {
+            vc.Video.Logo.Enabled = true;
+            vc.Video.Logo.File = Path.Combine(Application.StartupPath, "Resources", "Focus.png");
+            vc.Video.Logo.X = 20;
+            vc.Video.Logo.Y = 20;
+        }
+
+        private void vlcControl_Mute(VlcControl control)
+        {
+            control.Audio.Outputs.Current = control.Audio.Outputs.All.FirstOrDefault(x => x.Name == "directsound");
+            control.Audio.Volume = 0;
+            control.Audio.IsMute = true;
+            control.Audio.ToggleMute();
+        }
+
+        /// <summary>
+        /// Untags the tile before its stop runs, so vlcControl_Stopped does not retry it.
+        /// </summary>
+        private void VLC_Clear(VlcControl vc)
+        {
+            vc.BackgroundImage = null;
+            ThreadPool.QueueUserWorkItem(_ => vc.Stop());
+            vc.Text = "";
+            vc.Tag = null;
+        }
+
+        /// <summary>
+        /// Shows the device's name over a playing tile, placed by the video's size.
+        /// </summary>
+        protected void vlcControl_MouseEnter(object sender, EventArgs e)
+        {
+            var vlc = (VlcControl)sender;
+            if (vlc.Tag == null || !vlc.IsPlaying) return;
+            double width = 0, height = 0;
+            foreach (MediaTrackInfosStructure info in vlc.GetCurrentMedia().TracksInformations.Where(x => x.Type == MediaTrackTypes.Video))
+            {
+                width = info.Video.Width;
+                height = info.Video.Height;
+            }
+            if (width == 0 && height == 0) return;
+            vlc.Video.Marquee.Text = (vlc.Tag as VlcDetails).deviceName;
+            vlc.Video.Marquee.Size = (int)(2.72 * Math.Round(0.046296296296296294, 3) * width);
+            vlc.Video.Marquee.Color = Color.White.ToArgb();
+            // For 1920 × 1080: X = 1920 * 7 / 192 = 70 and Y = 1080 * 7 / 108 = 70.
+            vlc.Video.Marquee.X = Convert.ToInt32(Math.Round((width * 7) / 192));
+            vlc.Video.Marquee.Y = Convert.ToInt32(Math.Round((height * 7) / 108));
+            vlc.Video.Marquee.Enabled = true;
+        }
+
+        protected void vlcControl_MouseLeave(object sender, EventArgs e)
+        {
+            ((VlcControl)sender).Video.Marquee.Enabled = false;
+        }
+
+        protected void GetStatusTimer_Tick(object sender, EventArgs e)
+        {
+            new Thread(GetPreviewStatus).Start();
+        }
+
+        /// <summary>
+        /// Plays again a tile whose camera answers ON once more; after three reconnects the tile
+        /// gives up ("not support").
+        /// </summary>
+        private void GetPreviewStatus()
+        {
+            foreach (VlcControl vc in Tiles)
+            {
+                VlcDetails details = vc.Tag as VlcDetails;
+                if (details == null || details.RTSP_Address == "not support" || details.status == "ON") continue;
+                string status = Power.GetStatus(details.IP);
+                if (status != "ON") continue;
+                details.Reconnect_Times++;
+                Trace.WriteLine(string.Format("[IP]: {0}, [Reconnect_Times]: {1}", details.IP, details.Reconnect_Times));
+                if (details.Reconnect_Times > 3)
+                {
+                    vc.BackgroundImage = Properties.Resources.LiveStreamUnavailable;
+                    details.RTSP_Address = "not support";
+                    continue;
+                }
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    vc.BackgroundImage = Properties.Resources.Connecting;
+                    lock (vlc_Lock)
+                    {
+                        vc.Play(details.RTSP_Address, new string[] { ":network-caching=100" });
+                    }
+                    details.status = status;
+                });
+            }
+        }
+
+        /// <summary>
+        /// A stop on a tagged tile marks it Off-Line, so the next timer tick retries it.
+        /// </summary>
+        protected void vlcControl_Stopped(object sender, VlcMediaPlayerStoppedEventArgs e)
+        {
+            VlcControl vc = sender as VlcControl;
+            VlcDetails details = vc.Tag as VlcDetails;
+            if (details == null) return;
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                lock (vlc_Lock)
+                {
+                    vc.Stop();
+                }
+                vc.BackgroundImage = Properties.Resources.Connecting;
+                details.status = "Off-Line";
+            });
+        }
+
+        /// <summary>
+        /// Lays the tiles out in rows of the given number of columns, filling the table, and joins
+        /// each to the handlers above.
+        /// </summary>
+        protected void LayoutTiles(TableLayoutPanel table, int columns)
+        {
+            table.ColumnCount = columns;
+            table.RowCount = columns;
+            for (int i = 0; i < columns; i++)
+            {
+                table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F / columns));
+                table.RowStyles.Add(new RowStyle(SizeType.Percent, 100F / columns));
+            }
+            for (int i = 0; i < Tiles.Length; i++)
+            {
+                VlcControl vlc = Tiles[i];
+                ((System.ComponentModel.ISupportInitialize)vlc).BeginInit();
+                // Neighbouring tiles alternate shades, as in SixteenView.
+                vlc.BackColor = (i / columns + i % columns) % 2 == 0 ? Color.FromArgb(191, 191, 191) : Color.FromArgb(140, 140, 140);
+                vlc.BackgroundImageLayout = ImageLayout.Zoom;
+                vlc.Dock = DockStyle.Fill;
+                vlc.Name = "vlcControl" + (i + 1);
+                vlc.Spu = -1;
+                vlc.TabIndex = i + 1;
+                vlc.Text = vlc.Name;
+                vlc.VlcLibDirectory = null;
+                vlc.VlcMediaplayerOptions = new string[] { "--no-snapshot-preview", "--no-osd" };
+                vlc.VlcLibDirectoryNeeded += VlclibDirectoryNeed;
+                vlc.Stopped += vlcControl_Stopped;
+                vlc.Click += vlcControl_Click;
+                vlc.MouseEnter += vlcControl_MouseEnter;
+                vlc.MouseLeave += vlcControl_MouseLeave;
+                table.Controls.Add(vlc, i % columns, i / columns);
+                ((System.ComponentModel.ISupportInitialize)vlc).EndInit();
+            }
+        }
+
+        protected void View_Load(object sender, EventArgs e)
+        {
+            CameraForm.previousBtn.Visible = true;
+            CameraForm.nextBtn.Visible = true;
+        }
+    }
+}

@@ -490,7 +490,7 @@ namespace CameraController
             this.ZSBar.Value = 0;
             this.ZSBar.ValueChanged += new System.EventHandler(this.ZSBar_ChangeValue);
             // 
-            // presets: preset1 … preset9 (Tag 1 … 9) with their numbers content1 … content9, in panel1
+            // presets: preset1 … preset9 (Tag 1 … 9) in panel1, each showing its number contentN
             // 
             this.panel1.Location = new System.Drawing.Point(716, 500);
             this.panel1.Name = "panel1";
@@ -515,7 +515,7 @@ namespace CameraController
             this.content1.Text = "1";
             this.content1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.content1.Click += new System.EventHandler(this.content_Click);
-            this.panel1.Controls.Add(this.content1);
+            this.preset1.Controls.Add(this.content1);
             this.panel1.Controls.Add(this.preset1);
             this.preset2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(38)))), ((int)(((byte)(38)))), ((int)(((byte)(38)))));
             this.preset2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -530,13 +530,13 @@ namespace CameraController
             this.content2.Cursor = System.Windows.Forms.Cursors.Hand;
             this.content2.Font = new System.Drawing.Font("Arial", 10.5F);
             this.content2.ForeColor = System.Drawing.Color.White;
-            this.content2.Location = new System.Drawing.Point(82, 8);
+            this.content2.Location = new System.Drawing.Point(12, 8);
             this.content2.Name = "content2";
             this.content2.Size = new System.Drawing.Size(40, 20);
             this.content2.Text = "2";
             this.content2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.content2.Click += new System.EventHandler(this.content_Click);
-            this.panel1.Controls.Add(this.content2);
+            this.preset2.Controls.Add(this.content2);
             this.panel1.Controls.Add(this.preset2);
             this.preset3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(38)))), ((int)(((byte)(38)))), ((int)(((byte)(38)))));
             this.preset3.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -551,13 +551,13 @@ namespace CameraController
             this.content3.Cursor = System.Windows.Forms.Cursors.Hand;
             this.content3.Font = new System.Drawing.Font("Arial", 10.5F);
             this.content3.ForeColor = System.Drawing.Color.White;
-            this.content3.Location = new System.Drawing.Point(152, 8);
+            this.content3.Location = new System.Drawing.Point(12, 8);
             this.content3.Name = "content3";
             this.content3.Size = new System.Drawing.Size(40, 20);
             this.content3.Text = "3";
             this.content3.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.content3.Click += new System.EventHandler(this.content_Click);
-            this.panel1.Controls.Add(this.content3);
+            this.preset3.Controls.Add(this.content3);
             this.panel1.Controls.Add(this.preset3);
             this.preset4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(38)))), ((int)(((byte)(38)))), ((int)(((byte)(38)))));
             this.preset4.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -572,13 +572,13 @@ namespace CameraController
             this.content4.Cursor = System.Windows.Forms.Cursors.Hand;
             this.content4.Font = new System.Drawing.Font("Arial", 10.5F);
             this.content4.ForeColor = System.Drawing.Color.White;
-            this.content4.Location = new System.Drawing.Point(12, 50);
+            this.content4.Location = new System.Drawing.Point(12, 8);
             this.content4.Name = "content4";
             this.content4.Size = new System.Drawing.Size(40, 20);
             this.content4.Text = "4";
             this.content4.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.content4.Click += new System.EventHandler(this.content_Click);
-            this.panel1.Controls.Add(this.content4);
+            this.preset4.Controls.Add(this.content4);
             this.panel1.Controls.Add(this.preset4);
             this.preset5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(38)))), ((int)(((byte)(38)))), ((int)(((byte)(38)))));
             this.preset5.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -593,13 +593,13 @@ namespace CameraController
             this.content5.Cursor = System.Windows.Forms.Cursors.Hand;
             this.content5.Font = new System.Drawing.Font("Arial", 10.5F);
             this.content5.ForeColor = System.Drawing.Color.White;
-            this.content5.Location = new System.Drawing.Point(82, 50);
+            this.content5.Location = new System.Drawing.Point(12, 8);
             this.content5.Name = "content5";
             this.content5.Size = new System.Drawing.Size(40, 20);
             this.content5.Text = "5";
             this.content5.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.content5.Click += new System.EventHandler(this.content_Click);
-            this.panel1.Controls.Add(this.content5);
+            this.preset5.Controls.Add(this.content5);
             this.panel1.Controls.Add(this.preset5);
             this.preset6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(38)))), ((int)(((byte)(38)))), ((int)(((byte)(38)))));
             this.preset6.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -614,13 +614,13 @@ namespace CameraController
             this.content6.Cursor = System.Windows.Forms.Cursors.Hand;
             this.content6.Font = new System.Drawing.Font("Arial", 10.5F);
             this.content6.ForeColor = System.Drawing.Color.White;
-            this.content6.Location = new System.Drawing.Point(152, 50);
+            this.content6.Location = new System.Drawing.Point(12, 8);
             this.content6.Name = "content6";
             this.content6.Size = new System.Drawing.Size(40, 20);
             this.content6.Text = "6";
             this.content6.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.content6.Click += new System.EventHandler(this.content_Click);
-            this.panel1.Controls.Add(this.content6);
+            this.preset6.Controls.Add(this.content6);
             this.panel1.Controls.Add(this.preset6);
             this.preset7.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(38)))), ((int)(((byte)(38)))), ((int)(((byte)(38)))));
             this.preset7.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -635,13 +635,13 @@ namespace CameraController
             this.content7.Cursor = System.Windows.Forms.Cursors.Hand;
             this.content7.Font = new System.Drawing.Font("Arial", 10.5F);
             this.content7.ForeColor = System.Drawing.Color.White;
-            this.content7.Location = new System.Drawing.Point(12, 92);
+            this.content7.Location = new System.Drawing.Point(12, 8);
             this.content7.Name = "content7";
             this.content7.Size = new System.Drawing.Size(40, 20);
             this.content7.Text = "7";
             this.content7.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.content7.Click += new System.EventHandler(this.content_Click);
-            this.panel1.Controls.Add(this.content7);
+            this.preset7.Controls.Add(this.content7);
             this.panel1.Controls.Add(this.preset7);
             this.preset8.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(38)))), ((int)(((byte)(38)))), ((int)(((byte)(38)))));
             this.preset8.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -656,13 +656,13 @@ namespace CameraController
             this.content8.Cursor = System.Windows.Forms.Cursors.Hand;
             this.content8.Font = new System.Drawing.Font("Arial", 10.5F);
             this.content8.ForeColor = System.Drawing.Color.White;
-            this.content8.Location = new System.Drawing.Point(82, 92);
+            this.content8.Location = new System.Drawing.Point(12, 8);
             this.content8.Name = "content8";
             this.content8.Size = new System.Drawing.Size(40, 20);
             this.content8.Text = "8";
             this.content8.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.content8.Click += new System.EventHandler(this.content_Click);
-            this.panel1.Controls.Add(this.content8);
+            this.preset8.Controls.Add(this.content8);
             this.panel1.Controls.Add(this.preset8);
             this.preset9.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(38)))), ((int)(((byte)(38)))), ((int)(((byte)(38)))));
             this.preset9.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -677,13 +677,13 @@ namespace CameraController
             this.content9.Cursor = System.Windows.Forms.Cursors.Hand;
             this.content9.Font = new System.Drawing.Font("Arial", 10.5F);
             this.content9.ForeColor = System.Drawing.Color.White;
-            this.content9.Location = new System.Drawing.Point(152, 92);
+            this.content9.Location = new System.Drawing.Point(12, 8);
             this.content9.Name = "content9";
             this.content9.Size = new System.Drawing.Size(40, 20);
             this.content9.Text = "9";
             this.content9.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.content9.Click += new System.EventHandler(this.content_Click);
-            this.panel1.Controls.Add(this.content9);
+            this.preset9.Controls.Add(this.content9);
             this.panel1.Controls.Add(this.preset9);
             SetupButton(this.Preset_setBtn, "Preset_setBtn", "Set", global::CameraController.Properties.Resources.btn_b_n_property_gray__status_normal, 930, 500, 66, 32, 42);
             this.Preset_setBtn.Text = "Set";

@@ -60,6 +60,7 @@ namespace CameraController
             // groups
             // 
             SetupLabel(this.groupsLabel, "groupsLabel", "Groups", new System.Drawing.Point(0, 16));
+            this.groupList.BackColor = System.Drawing.Color.White;
             this.groupList.Font = new System.Drawing.Font("Arial", 11.25F);
             this.groupList.FormattingEnabled = true;
             this.groupList.IntegralHeight = false;
@@ -84,6 +85,7 @@ namespace CameraController
             // devices
             // 
             SetupLabel(this.devicesLabel, "devicesLabel", "Cameras in the group", new System.Drawing.Point(340, 16));
+            this.deviceList.BackColor = System.Drawing.Color.White;
             this.deviceList.CheckOnClick = true;
             this.deviceList.Font = new System.Drawing.Font("Arial", 11.25F);
             this.deviceList.FormattingEnabled = true;

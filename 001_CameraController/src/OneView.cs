@@ -353,10 +353,10 @@ namespace CameraController
                     {
                         control.Video.Marquee.Text = deviceName;
                         control.Video.Marquee.Color = Color.White.ToArgb();
-                        // X and Y are both scaled from the video width. For a 1920-wide track, X =
-                        // 1920·7/192 = 70 and Y = 1920·7/108 ≈ 124.4, which rounds to 124.
+                        // X follows the video width and Y its height. For a 1920×1080 track, X =
+                        // 1920·7/192 = 70 and Y = 1080·7/108 = 70.
                         control.Video.Marquee.X = Convert.ToInt32(Math.Round(width * 7 / 192));
-                        control.Video.Marquee.Y = Convert.ToInt32(Math.Round(width * 7 / 108));
+                        control.Video.Marquee.Y = Convert.ToInt32(Math.Round(height * 7 / 108));
                         control.Video.Marquee.Enabled = true;
                     }
                 }

@@ -357,10 +357,10 @@ namespace CameraController
 
 
                     vlc.Video.Marquee.Color = Color.White.ToArgb();
-                    // Both offsets scale with the video width. For 1920 this gives X = 13440/192 =
-                    // 70 and Y = 13440/108 ≈ 124.
+                    // X scales with the video width and Y with its height. For 1920×1080 this
+                    // gives X = 13440/192 = 70 and Y = 7560/108 = 70.
                     vlc.Video.Marquee.X = Convert.ToInt32(Math.Round((width * 7) / 192));
-                    vlc.Video.Marquee.Y = Convert.ToInt32(Math.Round((width * 7) / 108));
+                    vlc.Video.Marquee.Y = Convert.ToInt32(Math.Round((height * 7) / 108));
 
                     vlc.Video.Marquee.Enabled = true;
                 }

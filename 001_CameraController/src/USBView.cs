@@ -568,10 +568,10 @@ namespace CameraController
                     if (Video_Width == 0 && Video_Height == 0) { return; }
                     vlcControl.Video.Marquee.Text = ((UsbDevice)vlcControl.Tag).friendlyName;
                     vlcControl.Video.Marquee.Color = System.Drawing.Color.White.ToArgb();
-                    // Both marquee offsets are scaled from the width. A 1920-wide stream gives X =
-                    // 70 and Y = 124.
+                    // X is scaled from the width and Y from the height. A 1920×1080 stream gives
+                    // X = 70 and Y = 70.
                     vlcControl.Video.Marquee.X = Convert.ToInt32(Math.Round(Video_Width * 7 / 192));
-                    vlcControl.Video.Marquee.Y = Convert.ToInt32(Math.Round(Video_Width * 7 / 108));
+                    vlcControl.Video.Marquee.Y = Convert.ToInt32(Math.Round(Video_Height * 7 / 108));
                     vlcControl.Video.Marquee.Enabled = true;
                 }
             }

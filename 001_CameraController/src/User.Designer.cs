@@ -51,6 +51,7 @@ namespace CameraController
 
         private void SetupCheckedList(System.Windows.Forms.CheckedListBox list, string name, int x, int tabIndex)
         {
+            list.BackColor = System.Drawing.Color.White;
             list.CheckOnClick = true;
             list.Font = new System.Drawing.Font("Arial", 11.25F);
             list.IntegralHeight = false;
@@ -88,6 +89,7 @@ namespace CameraController
             // accounts
             // 
             SetupLabel(this.accountsLabel, "accountsLabel", "Accounts", 0, 16);
+            this.accountList.BackColor = System.Drawing.Color.White;
             this.accountList.Font = new System.Drawing.Font("Arial", 11.25F);
             this.accountList.IntegralHeight = false;
             this.accountList.Location = new System.Drawing.Point(0, 44);

@@ -119,16 +119,19 @@ namespace CameraController.Tests
         public static int FocusMode(string ip) => Value(ip, 0x81, 0x09, 0x04, 0x38, 0xFF);
         public static int Tracking(string ip) => Value(ip, 0x81, 0x09, 0x0B, 0x00, 0x00, 0xFF);
 
-        /// <summary>Back to the state the camera starts in (81 01 04 3F 03 00 FF).</summary>
-        public static void FactoryReset(string ip)
+        /// <summary>A VISCA command, which gets no reply.</summary>
+        public static void Command(string ip, params byte[] visca)
         {
             using (UdpClient client = new UdpClient())
             {
-                byte[] packet = { 0x01, 0x00, 0x00, 0x07, 0, 0, 0, 0, 0x81, 0x01, 0x04, 0x3F, 0x03, 0x00, 0xFF };
+                byte[] packet = new byte[] { 0x01, 0x00, 0x00, (byte)visca.Length, 0, 0, 0, 0 }.Concat(visca).ToArray();
                 client.Send(packet, packet.Length, ip, 52381);
             }
             System.Threading.Thread.Sleep(100);
         }
+
+        /// <summary>Back to the state the camera starts in.</summary>
+        public static void FactoryReset(string ip) => Command(ip, 0x81, 0x01, 0x04, 0x3F, 0x03, 0x00, 0xFF);
 
         /// <summary>
         /// Stores the cameras in the device table as the device search does, in group "Lab" so

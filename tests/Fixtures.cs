@@ -15,6 +15,9 @@ namespace CameraController.Tests
     {
         public const string Admin = "manager", AdminPassword = "secret1";
 
+        /// <summary>Set by the test of the automatic update check, which wants it to run.</summary>
+        public static bool AutomaticUpdateCheck;
+
         /// <summary>user/user with these accounts: user name, e-mail, password, role.</summary>
         public static void Accounts(params string[][] accounts)
         {
@@ -33,6 +36,8 @@ namespace CameraController.Tests
         public static LoginPage Start()
         {
             TestSetup.Start();
+            // The automatic update check runs once a day: today's is done, unless a test removes this.
+            if (!AutomaticUpdateCheck) File.WriteAllText("date.txt", DateTime.Now.ToString("s"));
             LoginPage login = new LoginPage();
             login.Show();
             UI.Pump(100);

@@ -5,17 +5,25 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    sealed class ModuleInitializerAttribute : Attribute { }
+}
+
 namespace CameraController.Tests
 {
     /// <summary>
     /// Gives the tests a fresh working folder (set.ini, user/, log/ …) and fresh program-folder
-    /// data (db/, PresetImg/), and points the native stand-in at folders inside it.
+    /// data (db/, PresetImg/), and points the native stand-in at folders inside it. It runs as the
+    /// test assembly loads: the program takes paths from the working folder into statics.
     /// </summary>
     static class TestSetup
     {
         public static readonly string WorkFolder = Path.Combine(Path.GetTempPath(), "camera-controller-tests");
         static bool done;
 
+        [System.Runtime.CompilerServices.ModuleInitializer]
         public static void Start()
         {
             if (done) return;

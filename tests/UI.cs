@@ -66,7 +66,7 @@ namespace CameraController.Tests
             FieldInfo message = form.GetType().GetField("msgbox_text", Any);
             if (message != null) return (string)message.GetValue(form);
             return string.Join("|", new[] { form.Text }.Concat(All(form).OfType<Label>().Select(l => l.Text))
-                .Concat(All(form).OfType<TextBox>().Select(t => t.Text)));
+                .Concat(All(form).OfType<TextBoxBase>().Select(t => t.Text)));
         }
 
         static IEnumerable<Control> All(Control root)

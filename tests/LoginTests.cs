@@ -37,7 +37,13 @@ namespace CameraController.Tests
         public void FirstStartWritesTheTwoDefaultAccounts()
         {
             File.Delete("user/user");
-            App.Start().Dispose();
+            LoginPage login = App.Start();
+            // The page's layout and texts come from its resources.
+            Assert.Equal(new System.Drawing.Size(464, 321), login.ClientSize);
+            Assert.Equal(new System.Drawing.Rectangle(72, 264, 320, 40), UI.Find<Button>(login, "loginButton").Bounds);
+            Assert.Equal("Log in", UI.Find<Button>(login, "loginButton").Text);
+            Assert.Equal(new object[] { "English", "Traditional Chinese" }, UI.Find<ComboBox>(login, "languageList").Items.Cast<object>());
+            login.Dispose();
 
             Assert.Equal(new object[] { "admin", "admin", "admin", "Admin", "", "" }, Account("admin").ItemArray);
             Assert.Equal(new object[] { "viewer", "viewer", "viewer", "Viewer", "", "" }, Account("viewer").ItemArray);
@@ -197,10 +203,10 @@ namespace CameraController.Tests
             Assert.True(FormatChecker.IsValidPassword(new string('a', 32)));
             Assert.False(FormatChecker.IsValidPassword(new string('a', 33)));
             Assert.True(FormatChecker.IsValidIpAddress("10.0.255.1"));
-            Assert.False(new[] { "10.0.256.1", "10.0.1", "10.0.0.1.2", "10..0.1", "a.b.c.d", "" }.Any(FormatChecker.IsValidIpAddress));
+            Assert.DoesNotContain(new[] { "10.0.256.1", "10.0.1", "10.0.0.1.2", "10..0.1", "a.b.c.d", "" }, FormatChecker.IsValidIpAddress);
             Assert.True(FormatChecker.IsValidPort("1") && FormatChecker.IsValidPort("65535"));
-            Assert.False(new[] { "0", "65536", "-1", "80a", "" }.Any(FormatChecker.IsValidPort));
-            Assert.False(new[] { "a@b", "a b@c.de", "@c.de", "a@.de" }.Any(FormatChecker.IsValidEmail));
+            Assert.DoesNotContain(new[] { "0", "65536", "-1", "80a", "" }, FormatChecker.IsValidPort);
+            Assert.DoesNotContain(new[] { "a@b", "a b@c.de", "@c.de", "a@.de" }, FormatChecker.IsValidEmail);
         }
     }
 }

@@ -27,8 +27,10 @@ namespace CameraController.Tests
         [Fact]
         public void SentMailLandsInTheMailFolder()
         {
+            string mailFolder = Path.Combine(TestSetup.WorkFolder, "mail");
+            if (Directory.Exists(mailFolder)) Directory.Delete(mailFolder, true);
             Assert.Equal("OK", C_export.send_mail("support@example.com", "user@example.com", "Subject line", "Body 12345678"));
-            string mail = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(TestSetup.WorkFolder, "mail"))));
+            string mail = File.ReadAllText(Assert.Single(Directory.GetFiles(mailFolder)));
             Assert.Contains("To: user@example.com", mail);
             Assert.Contains("Subject: Subject line", mail);
             Assert.Contains("Body 12345678", mail);

@@ -93,6 +93,7 @@ namespace CameraController.Tests
         public static object Call(object target, string method, params object[] args)
         {
             Type type = target as Type ?? target.GetType();
+            while (type.GetMethod(method, Any) == null) type = type.BaseType;
             return type.GetMethod(method, Any).Invoke(target is Type ? null : target, args);
         }
 

@@ -13,36 +13,6 @@ namespace CameraController
             base.Dispose(disposing);
         }
 
-        private void SetupButton(System.Windows.Forms.Button button, string name, string text, System.Drawing.Image background, System.Drawing.Image icon, System.Drawing.Point location, int tabIndex)
-        {
-            button.BackgroundImage = background;
-            button.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            button.Cursor = System.Windows.Forms.Cursors.Hand;
-            button.FlatAppearance.BorderSize = 0;
-            button.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            button.Font = new System.Drawing.Font("Arial", 11.25F);
-            button.ForeColor = System.Drawing.Color.White;
-            button.Image = icon;
-            button.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            button.Location = location;
-            button.Name = name;
-            button.Size = new System.Drawing.Size(120, 33);
-            button.TabIndex = tabIndex;
-            button.Text = text;
-            button.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            button.UseVisualStyleBackColor = true;
-        }
-
-        private void SetupLabel(System.Windows.Forms.Label label, string name, string text, System.Drawing.Point location)
-        {
-            label.AutoSize = true;
-            label.Font = new System.Drawing.Font("Arial", 12F);
-            label.ForeColor = System.Drawing.Color.White;
-            label.Location = location;
-            label.Name = name;
-            label.Text = text;
-        }
-
         private void InitializeComponent()
         {
             this.groupsLabel = new System.Windows.Forms.Label();
@@ -59,7 +29,8 @@ namespace CameraController
             // 
             // groups
             // 
-            SetupLabel(this.groupsLabel, "groupsLabel", "Groups", new System.Drawing.Point(0, 16));
+            DesignerLayout.SetupLabel(this.groupsLabel, "groupsLabel", "Groups", new System.Drawing.Point(0, 16));
+            this.groupsLabel.Font = new System.Drawing.Font("Arial", 12F);
             this.groupList.BackColor = System.Drawing.Color.White;
             this.groupList.Font = new System.Drawing.Font("Arial", 11.25F);
             this.groupList.FormattingEnabled = true;
@@ -69,22 +40,26 @@ namespace CameraController
             this.groupList.Size = new System.Drawing.Size(300, 400);
             this.groupList.TabIndex = 0;
             this.groupList.SelectedIndexChanged += new System.EventHandler(this.groupList_SelectedIndexChanged);
-            SetupLabel(this.groupNameLabel, "groupNameLabel", "New group", new System.Drawing.Point(0, 456));
+            DesignerLayout.SetupLabel(this.groupNameLabel, "groupNameLabel", "New group", new System.Drawing.Point(0, 456));
             this.groupName.Font = new System.Drawing.Font("Arial", 11.25F);
             this.groupName.Location = new System.Drawing.Point(0, 482);
             this.groupName.Name = "groupName";
             this.groupName.Size = new System.Drawing.Size(170, 25);
             this.groupName.TabIndex = 1;
-            SetupButton(this.createButton, "createButton", "Create", global::CameraController.Properties.Resources.btn_group_n_Property_add__status_normal,
-                global::CameraController.Properties.Resources.icon_group_create_n_Property_1_normal, new System.Drawing.Point(180, 478), 2);
+            DesignerLayout.SetupButton(this.createButton, "createButton", "Create", global::CameraController.Properties.Resources.btn_group_n_Property_add__status_normal, new System.Drawing.Point(180, 478), new System.Drawing.Size(120, 33), 2);
+            this.createButton.Image = global::CameraController.Properties.Resources.icon_group_create_n_Property_1_normal;
+            this.createButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.createButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.createButton.Click += new System.EventHandler(this.createButton_Click);
-            SetupButton(this.deleteButton, "deleteButton", "Delete", global::CameraController.Properties.Resources.btn_b_n_property_gray__status_normal,
-                global::CameraController.Properties.Resources.icon_group_remove, new System.Drawing.Point(0, 526), 3);
+            DesignerLayout.SetupButton(this.deleteButton, "deleteButton", "Delete", global::CameraController.Properties.Resources.btn_b_n_property_gray__status_normal, new System.Drawing.Point(0, 526), new System.Drawing.Size(120, 33), 3);
+            this.deleteButton.Image = global::CameraController.Properties.Resources.icon_group_remove;
+            this.deleteButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.deleteButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.deleteButton.Click += new System.EventHandler(this.deleteButton_Click);
             // 
             // devices
             // 
-            SetupLabel(this.devicesLabel, "devicesLabel", "Cameras in the group", new System.Drawing.Point(340, 16));
+            DesignerLayout.SetupLabel(this.devicesLabel, "devicesLabel", "Cameras in the group", new System.Drawing.Point(340, 16));
             this.deviceList.BackColor = System.Drawing.Color.White;
             this.deviceList.CheckOnClick = true;
             this.deviceList.Font = new System.Drawing.Font("Arial", 11.25F);
@@ -94,13 +69,15 @@ namespace CameraController
             this.deviceList.Name = "deviceList";
             this.deviceList.Size = new System.Drawing.Size(400, 400);
             this.deviceList.TabIndex = 4;
-            SetupButton(this.saveButton, "saveButton", "Save", global::CameraController.Properties.Resources.btn_b_n_property_gray__status_normal,
-                global::CameraController.Properties.Resources.icon_group_add, new System.Drawing.Point(340, 478), 5);
+            DesignerLayout.SetupButton(this.saveButton, "saveButton", "Save", global::CameraController.Properties.Resources.btn_b_n_property_gray__status_normal, new System.Drawing.Point(340, 478), new System.Drawing.Size(120, 33), 5);
+            this.saveButton.Image = global::CameraController.Properties.Resources.icon_group_add;
+            this.saveButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.saveButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.saveButton.Click += new System.EventHandler(this.saveButton_Click);
             // 
             // message
             // 
-            SetupLabel(this.message, "message", "", new System.Drawing.Point(0, 580));
+            DesignerLayout.SetupLabel(this.message, "message", "", new System.Drawing.Point(0, 580));
             this.message.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(24)))), ((int)(((byte)(200)))), ((int)(((byte)(255)))));
             // 
             // Group

@@ -1,5 +1,4 @@
 using System.Data;
-using Vlc.DotNet.Forms;
 
 namespace CameraController
 {
@@ -13,7 +12,5 @@ namespace CameraController
             InitializeComponent();
             ShowPage(dt, CurrentPage, cm);
         }
-
-        protected override VlcControl[] Tiles => new[] { vlcControl1, vlcControl2, vlcControl3, vlcControl4, vlcControl5, vlcControl6, vlcControl7, vlcControl8, vlcControl9 };
     }
 }

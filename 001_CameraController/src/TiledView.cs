@@ -14,7 +14,7 @@ namespace CameraController
 {
     /// <summary>
     /// A page of live tiles, one for each row of the page, as SixteenView shows sixteen. FourView
-    /// and NineView lay out their tiles and hand them over through Tiles.
+    /// and NineView choose how many through InitializeTiles.
     /// </summary>
     public class TiledView : Form
     {
@@ -22,9 +22,11 @@ namespace CameraController
         private DataTable current_dt;
         private int currentPage = 1;
         private object vlc_Lock = new object();
+        private TableLayoutPanel tableLayoutPanel1;
+        private System.Windows.Forms.Timer GetStatusTimer;
 
         /// <summary>vlcControl1 … vlcControlN in page order.</summary>
-        protected virtual VlcControl[] Tiles => new VlcControl[0];
+        private VlcControl[] Tiles = new VlcControl[0];
 
         /// <summary>
         /// CurrentPage is 1-based. The Camera page's previous and next buttons follow it.
@@ -92,7 +94,7 @@ namespace CameraController
         /// <summary>
         /// Selects the tile's device on the Camera page, as SixteenView does.
         /// </summary>
-        protected void vlcControl_Click(object sender, EventArgs e)
+        private void vlcControl_Click(object sender, EventArgs e)
         {
             var vlc = (VlcControl)sender;
             CameraForm.SelectedPreviewCancel();
@@ -126,7 +128,7 @@ namespace CameraController
             FocusVLC(vlc);
         }
 
-        protected void VlclibDirectoryNeed(object sender, VlcLibDirectoryNeededEventArgs e)
+        private void VlclibDirectoryNeed(object sender, VlcLibDirectoryNeededEventArgs e)
         {
             e.VlcLibDirectory = new DirectoryInfo(Path.Combine(Directory.GetCurrentDirectory(), "libvlc", IntPtr.Size == 4 ? "win-x86" : "win-x64"));
         }
@@ -171,7 +173,7 @@ namespace CameraController
         /// <summary>
         /// Shows the device's name over a playing tile, placed by the video's size.
         /// </summary>
-        protected void vlcControl_MouseEnter(object sender, EventArgs e)
+        private void vlcControl_MouseEnter(object sender, EventArgs e)
         {
             var vlc = (VlcControl)sender;
             if (vlc.Tag == null || !vlc.IsPlaying) return;
@@ -191,12 +193,12 @@ namespace CameraController
             vlc.Video.Marquee.Enabled = true;
         }
 
-        protected void vlcControl_MouseLeave(object sender, EventArgs e)
+        private void vlcControl_MouseLeave(object sender, EventArgs e)
         {
             ((VlcControl)sender).Video.Marquee.Enabled = false;
         }
 
-        protected void GetStatusTimer_Tick(object sender, EventArgs e)
+        private void GetStatusTimer_Tick(object sender, EventArgs e)
         {
             new Thread(GetPreviewStatus).Start();
         }
@@ -236,7 +238,7 @@ namespace CameraController
         /// <summary>
         /// A stop on a tagged tile marks it Off-Line, so the next timer tick retries it.
         /// </summary>
-        protected void vlcControl_Stopped(object sender, VlcMediaPlayerStoppedEventArgs e)
+        private void vlcControl_Stopped(object sender, VlcMediaPlayerStoppedEventArgs e)
         {
             VlcControl vc = sender as VlcControl;
             VlcDetails details = vc.Tag as VlcDetails;
@@ -253,17 +255,22 @@ namespace CameraController
         }
 
         /// <summary>
-        /// Lays the tiles out in rows of the given number of columns, filling the table, and joins
-        /// each to the handlers above.
+        /// Builds the view: columns × columns tiles vlcControl1 … vlcControlN in tableLayoutPanel1,
+        /// each joined to the handlers above, and the 5 s status poll.
         /// </summary>
-        protected void LayoutTiles(TableLayoutPanel table, int columns)
+        protected void InitializeTiles(System.ComponentModel.IContainer components, int columns)
         {
-            table.ColumnCount = columns;
-            table.RowCount = columns;
+            tableLayoutPanel1 = new TableLayoutPanel();
+            GetStatusTimer = new System.Windows.Forms.Timer(components);
+            Tiles = Enumerable.Range(1, columns * columns).Select(i => new VlcControl()).ToArray();
+            tableLayoutPanel1.SuspendLayout();
+            SuspendLayout();
+            tableLayoutPanel1.ColumnCount = columns;
+            tableLayoutPanel1.RowCount = columns;
             for (int i = 0; i < columns; i++)
             {
-                table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F / columns));
-                table.RowStyles.Add(new RowStyle(SizeType.Percent, 100F / columns));
+                tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F / columns));
+                tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F / columns));
             }
             for (int i = 0; i < Tiles.Length; i++)
             {
@@ -284,12 +291,27 @@ namespace CameraController
                 vlc.Click += vlcControl_Click;
                 vlc.MouseEnter += vlcControl_MouseEnter;
                 vlc.MouseLeave += vlcControl_MouseLeave;
-                table.Controls.Add(vlc, i % columns, i / columns);
+                tableLayoutPanel1.Controls.Add(vlc, i % columns, i / columns);
                 ((System.ComponentModel.ISupportInitialize)vlc).EndInit();
             }
+            tableLayoutPanel1.Dock = DockStyle.Fill;
+            tableLayoutPanel1.Name = "tableLayoutPanel1";
+            tableLayoutPanel1.Size = new Size(674, 548);
+            GetStatusTimer.Enabled = true;
+            GetStatusTimer.Interval = 5000;
+            GetStatusTimer.Tick += GetStatusTimer_Tick;
+            AutoScaleDimensions = new SizeF(6F, 12F);
+            AutoScaleMode = AutoScaleMode.Font;
+            BackColor = Color.FromArgb(67, 67, 67);
+            ClientSize = new Size(674, 548);
+            Controls.Add(tableLayoutPanel1);
+            FormBorderStyle = FormBorderStyle.None;
+            Load += View_Load;
+            tableLayoutPanel1.ResumeLayout(false);
+            ResumeLayout(false);
         }
 
-        protected void View_Load(object sender, EventArgs e)
+        private void View_Load(object sender, EventArgs e)
         {
             CameraForm.previousBtn.Visible = true;
             CameraForm.nextBtn.Visible = true;

@@ -13,32 +13,6 @@ namespace CameraController
             base.Dispose(disposing);
         }
 
-        private void SetupButton(System.Windows.Forms.Button button, string name, string text, int x, int tabIndex)
-        {
-            button.BackgroundImage = global::CameraController.Properties.Resources.btn_a_n_property_word__status_normal;
-            button.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            button.FlatAppearance.BorderSize = 0;
-            button.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            button.Font = new System.Drawing.Font("Arial", 11.25F, System.Drawing.FontStyle.Bold);
-            button.ForeColor = System.Drawing.Color.White;
-            button.Location = new System.Drawing.Point(x, 150);
-            button.Name = name;
-            button.Size = new System.Drawing.Size(120, 33);
-            button.TabIndex = tabIndex;
-            button.Text = text;
-            button.UseVisualStyleBackColor = true;
-        }
-
-        private void SetupLabel(System.Windows.Forms.Label label, string name, string text, int x, int y, int width, int tabIndex)
-        {
-            label.Font = new System.Drawing.Font("Arial", 11.25F);
-            label.Location = new System.Drawing.Point(x, y);
-            label.Name = name;
-            label.Size = new System.Drawing.Size(width, 22);
-            label.TabIndex = tabIndex;
-            label.Text = text;
-        }
-
         private void InitializeComponent()
         {
             this.Title = new System.Windows.Forms.Label();
@@ -62,18 +36,18 @@ namespace CameraController
             // 
             // labels
             // 
-            SetupLabel(this.CurrentVersion, "CurrentVersion", "Current version:", 24, 64, 150, 1);
-            SetupLabel(this.CurrentVersionOutput, "CurrentVersionOutput", "xx.xx.xx", 180, 64, 200, 2);
-            SetupLabel(this.NewVersion, "NewVersion", "New version:", 24, 96, 150, 3);
-            SetupLabel(this.NewVersionOutput, "NewVersionOutput", "xx.xx.xx", 180, 96, 200, 4);
+            DesignerLayout.SetupLabel(this.CurrentVersion, "CurrentVersion", "Current version:", new System.Drawing.Point(24, 64));
+            DesignerLayout.SetupLabel(this.CurrentVersionOutput, "CurrentVersionOutput", "xx.xx.xx", new System.Drawing.Point(180, 64));
+            DesignerLayout.SetupLabel(this.NewVersion, "NewVersion", "New version:", new System.Drawing.Point(24, 96));
+            DesignerLayout.SetupLabel(this.NewVersionOutput, "NewVersionOutput", "xx.xx.xx", new System.Drawing.Point(180, 96));
             // 
             // buttons
             // 
-            SetupButton(this.ReleaseNotesBtn, "ReleaseNotesBtn", "Release Notes", 24, 5);
+            DesignerLayout.SetupButton(this.ReleaseNotesBtn, "ReleaseNotesBtn", "Release Notes", global::CameraController.Properties.Resources.btn_a_n_property_word__status_normal, new System.Drawing.Point(24, 150), new System.Drawing.Size(120, 33), 5, System.Drawing.FontStyle.Bold);
             this.ReleaseNotesBtn.Click += new System.EventHandler(this.ReleaseNotesBtn_Click);
-            SetupButton(this.UpdateBtn, "UpdateBtn", "Update", 160, 6);
+            DesignerLayout.SetupButton(this.UpdateBtn, "UpdateBtn", "Update", global::CameraController.Properties.Resources.btn_a_n_property_word__status_normal, new System.Drawing.Point(160, 150), new System.Drawing.Size(120, 33), 6, System.Drawing.FontStyle.Bold);
             this.UpdateBtn.Click += new System.EventHandler(this.UpdateBtn_Click);
-            SetupButton(this.CancelBtn, "CancelBtn", "Cancel", 296, 7);
+            DesignerLayout.SetupButton(this.CancelBtn, "CancelBtn", "Cancel", global::CameraController.Properties.Resources.btn_a_n_property_word__status_normal, new System.Drawing.Point(296, 150), new System.Drawing.Size(120, 33), 7, System.Drawing.FontStyle.Bold);
             this.CancelBtn.Click += new System.EventHandler(this.CancelBtn_Click);
             // 
             // Update

@@ -13,33 +13,6 @@ namespace CameraController
             base.Dispose(disposing);
         }
 
-        private void SetupButton(System.Windows.Forms.Button button, string name, string text, int x, int y, int tabIndex)
-        {
-            button.BackgroundImage = global::CameraController.Properties.Resources.btn_b_n_property_gray__status_normal;
-            button.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            button.Cursor = System.Windows.Forms.Cursors.Hand;
-            button.FlatAppearance.BorderSize = 0;
-            button.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            button.Font = new System.Drawing.Font("Arial", 11.25F);
-            button.ForeColor = System.Drawing.Color.White;
-            button.Location = new System.Drawing.Point(x, y);
-            button.Name = name;
-            button.Size = new System.Drawing.Size(120, 33);
-            button.TabIndex = tabIndex;
-            button.Text = text;
-            button.UseVisualStyleBackColor = true;
-        }
-
-        private void SetupLabel(System.Windows.Forms.Label label, string name, string text, int x, int y)
-        {
-            label.AutoSize = true;
-            label.Font = new System.Drawing.Font("Arial", 11.25F);
-            label.ForeColor = System.Drawing.Color.White;
-            label.Location = new System.Drawing.Point(x, y);
-            label.Name = name;
-            label.Text = text;
-        }
-
         private void SetupTextBox(System.Windows.Forms.TextBox textBox, string name, int x, int y, int tabIndex)
         {
             textBox.Font = new System.Drawing.Font("Arial", 11.25F);
@@ -88,7 +61,7 @@ namespace CameraController
             // 
             // accounts
             // 
-            SetupLabel(this.accountsLabel, "accountsLabel", "Accounts", 0, 16);
+            DesignerLayout.SetupLabel(this.accountsLabel, "accountsLabel", "Accounts", new System.Drawing.Point(0, 16));
             this.accountList.BackColor = System.Drawing.Color.White;
             this.accountList.Font = new System.Drawing.Font("Arial", 11.25F);
             this.accountList.IntegralHeight = false;
@@ -100,8 +73,8 @@ namespace CameraController
             // 
             // chosen account
             // 
-            SetupLabel(this.emailLabel, "emailLabel", "E-mail:", 240, 44);
-            SetupLabel(this.emailOutput, "emailOutput", "", 300, 44);
+            DesignerLayout.SetupLabel(this.emailLabel, "emailLabel", "E-mail:", new System.Drawing.Point(240, 44));
+            DesignerLayout.SetupLabel(this.emailOutput, "emailOutput", "", new System.Drawing.Point(300, 44));
             this.adminCheck.AutoSize = true;
             this.adminCheck.Font = new System.Drawing.Font("Arial", 11.25F);
             this.adminCheck.ForeColor = System.Drawing.Color.White;
@@ -109,17 +82,17 @@ namespace CameraController
             this.adminCheck.Name = "adminCheck";
             this.adminCheck.TabIndex = 1;
             this.adminCheck.Text = "Administrator";
-            SetupLabel(this.newPasswordLabel, "newPasswordLabel", "New password", 240, 112);
+            DesignerLayout.SetupLabel(this.newPasswordLabel, "newPasswordLabel", "New password", new System.Drawing.Point(240, 112));
             SetupTextBox(this.newPassword, "newPassword", 240, 136, 2);
             this.newPassword.PasswordChar = '*';
-            SetupButton(this.saveAccountButton, "saveAccountButton", "Save", 240, 176, 3);
+            DesignerLayout.SetupButton(this.saveAccountButton, "saveAccountButton", "Save", global::CameraController.Properties.Resources.btn_b_n_property_gray__status_normal, new System.Drawing.Point(240, 176), new System.Drawing.Size(120, 33), 3);
             this.saveAccountButton.Click += new System.EventHandler(this.saveAccountButton_Click);
-            SetupButton(this.deleteButton, "deleteButton", "Delete", 240, 220, 4);
+            DesignerLayout.SetupButton(this.deleteButton, "deleteButton", "Delete", global::CameraController.Properties.Resources.btn_b_n_property_gray__status_normal, new System.Drawing.Point(240, 220), new System.Drawing.Size(120, 33), 4);
             this.deleteButton.Click += new System.EventHandler(this.deleteButton_Click);
             // 
             // new account
             // 
-            SetupLabel(this.newAccountLabel, "newAccountLabel", "New account: user name, e-mail, password", 0, 330);
+            DesignerLayout.SetupLabel(this.newAccountLabel, "newAccountLabel", "New account: user name, e-mail, password", new System.Drawing.Point(0, 330));
             SetupTextBox(this.userName, "userName", 0, 356, 5);
             SetupTextBox(this.email, "email", 0, 390, 6);
             SetupTextBox(this.password, "password", 0, 424, 7);
@@ -131,21 +104,21 @@ namespace CameraController
             this.newAdminCheck.Name = "newAdminCheck";
             this.newAdminCheck.TabIndex = 8;
             this.newAdminCheck.Text = "Administrator";
-            SetupButton(this.addButton, "addButton", "Add", 0, 492, 9);
+            DesignerLayout.SetupButton(this.addButton, "addButton", "Add", global::CameraController.Properties.Resources.btn_b_n_property_gray__status_normal, new System.Drawing.Point(0, 492), new System.Drawing.Size(120, 33), 9);
             this.addButton.Click += new System.EventHandler(this.addButton_Click);
             // 
             // what a non-admin account sees
             // 
-            SetupLabel(this.groupViewLabel, "groupViewLabel", "Groups it sees", 500, 16);
+            DesignerLayout.SetupLabel(this.groupViewLabel, "groupViewLabel", "Groups it sees", new System.Drawing.Point(500, 16));
             SetupCheckedList(this.groupViewList, "groupViewList", 500, 10);
-            SetupLabel(this.deviceViewLabel, "deviceViewLabel", "Cameras it sees", 710, 16);
+            DesignerLayout.SetupLabel(this.deviceViewLabel, "deviceViewLabel", "Cameras it sees", new System.Drawing.Point(710, 16));
             SetupCheckedList(this.deviceViewList, "deviceViewList", 710, 11);
-            SetupButton(this.saveViewButton, "saveViewButton", "Save", 500, 316, 12);
+            DesignerLayout.SetupButton(this.saveViewButton, "saveViewButton", "Save", global::CameraController.Properties.Resources.btn_b_n_property_gray__status_normal, new System.Drawing.Point(500, 316), new System.Drawing.Size(120, 33), 12);
             this.saveViewButton.Click += new System.EventHandler(this.saveViewButton_Click);
             // 
             // message
             // 
-            SetupLabel(this.message, "message", "", 0, 560);
+            DesignerLayout.SetupLabel(this.message, "message", "", new System.Drawing.Point(0, 560));
             this.message.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(24)))), ((int)(((byte)(200)))), ((int)(((byte)(255)))));
             // 
             // User

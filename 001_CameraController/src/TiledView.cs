@@ -19,7 +19,6 @@ namespace CameraController
     public class TiledView : Form
     {
         private Camera CameraForm;
-        private DataTable current_dt;
         private int currentPage = 1;
         private object vlc_Lock = new object();
         private TableLayoutPanel tableLayoutPanel1;
@@ -34,7 +33,6 @@ namespace CameraController
         protected void ShowPage(DataTable dt, int CurrentPage, Camera cm)
         {
             CameraForm = cm;
-            current_dt = dt;
             currentPage = CurrentPage;
             cm.previousBtn.Enabled = currentPage != 1;
             // Ceiling division: 5 rows give two pages of four.

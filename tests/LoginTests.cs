@@ -39,7 +39,7 @@ namespace CameraController.Tests
             File.Delete("user/user");
             LoginPage login = App.Start();
             // The page's layout and texts come from its resources.
-            Assert.Equal(new System.Drawing.Size(464, 321), login.ClientSize);
+            Assert.Equal(new System.Drawing.Size(464, 360), login.ClientSize);
             Assert.Equal(new System.Drawing.Rectangle(72, 264, 320, 40), UI.Find<Button>(login, "loginButton").Bounds);
             Assert.Equal("Log in", UI.Find<Button>(login, "loginButton").Text);
             Assert.Equal(new object[] { "English", "Traditional Chinese" }, UI.Find<ComboBox>(login, "languageList").Items.Cast<object>());
@@ -91,6 +91,7 @@ namespace CameraController.Tests
             App.EnterLogin(login, "admin", "admin");
             CreateAccount create = login.Controls.OfType<CreateAccount>().Single();
             Assert.False(App.MainPageOf(login).Visible);
+            Assert.True(login.ClientRectangle.Contains(UI.Find<Button>(create, "registerButton").Bounds));
 
             void Register(string user, string email, string password, string confirm)
             {

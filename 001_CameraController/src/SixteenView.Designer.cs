@@ -26,11 +26,11 @@ namespace CameraController
             vlc.Text = name;
             vlc.VlcLibDirectory = null;
             vlc.VlcMediaplayerOptions = new string[] { "--no-snapshot-preview", "--no-osd" };
-            vlc.VlcLibDirectoryNeeded += new System.EventHandler<Vlc.DotNet.Forms.VlcLibDirectoryNeededEventArgs>(this.VlclibDirectoryNeed);
+            vlc.VlcLibDirectoryNeeded += new System.EventHandler<Vlc.DotNet.Forms.VlcLibDirectoryNeededEventArgs>(VlclibDirectoryNeed);
             vlc.Stopped += new System.EventHandler<Vlc.DotNet.Core.VlcMediaPlayerStoppedEventArgs>(this.vlcControl_Stopped);
             vlc.Click += new System.EventHandler(this.vlcControl_Click);
-            vlc.MouseEnter += new System.EventHandler(this.vlcControl_MouseEnter);
-            vlc.MouseLeave += new System.EventHandler(this.vlcControl_MouseLeave);
+            vlc.MouseEnter += new System.EventHandler(vlcControl_MouseEnter);
+            vlc.MouseLeave += new System.EventHandler(vlcControl_MouseLeave);
         }
 
         private void InitializeComponent()

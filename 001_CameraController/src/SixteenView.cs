@@ -75,7 +75,7 @@ namespace CameraController
         private static int dt_Count = 0;
         private static int currentPage = 1;
 
-        private void VlclibDirectoryNeed(object sender, VlcLibDirectoryNeededEventArgs e)
+        internal static void VlclibDirectoryNeed(object sender, VlcLibDirectoryNeededEventArgs e)
         {
             var currentDirectory = Directory.GetCurrentDirectory();
             // The libvlc folder is chosen by process bitness. A 4-byte IntPtr means a 32-bit
@@ -281,7 +281,7 @@ namespace CameraController
             }
         }
 
-        private void FocusVLC(VlcControl vc)
+        internal static void FocusVLC(VlcControl vc)
         {
             // The focus logo is read from Resources\Focus.png under the startup path and drawn 20
             // pixels in from the top-left.
@@ -292,7 +292,7 @@ namespace CameraController
             vc.Video.Logo.Y = 20;
         }
 
-        private void vlcControl_Mute(VlcControl control)
+        internal static void vlcControl_Mute(VlcControl control)
         {
 
             // This is null when no output is named "directsound".
@@ -304,7 +304,7 @@ namespace CameraController
             control.Audio.ToggleMute();
         }
 
-        private void VLC_Clear(VlcControl vc)
+        internal static void VLC_Clear(VlcControl vc)
         {
             vc.BackgroundImage = null;
             // Stop is queued to the thread pool, and Tag is cleared straight after.
@@ -318,7 +318,7 @@ namespace CameraController
         }
 
 
-        private void vlcControl_MouseEnter(object sender, EventArgs e)
+        internal static void vlcControl_MouseEnter(object sender, EventArgs e)
         {
             var vlc = (VlcControl)sender;
 
@@ -370,7 +370,7 @@ namespace CameraController
 
         }
 
-        private void vlcControl_MouseLeave(object sender, EventArgs e)
+        internal static void vlcControl_MouseLeave(object sender, EventArgs e)
         {
             var vlc = (VlcControl)sender;
 

@@ -2,12 +2,10 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Vlc.DotNet.Core;
-using Vlc.DotNet.Core.Interops.Signatures;
 using Vlc.DotNet.Forms;
 
 namespace CameraController
@@ -45,7 +43,7 @@ namespace CameraController
         {
             foreach (VlcControl vlc in Tiles)
             {
-                VLC_Clear(vlc);
+                SixteenView.VLC_Clear(vlc);
             }
         }
 
@@ -79,7 +77,7 @@ namespace CameraController
                 }
                 ThreadPool.QueueUserWorkItem(_ =>
                 {
-                    vlcControl_Mute(vlc);
+                    SixteenView.vlcControl_Mute(vlc);
                     vlc.BackgroundImage = Properties.Resources.Connecting;
                     lock (vlc_Lock)
                     {
@@ -123,12 +121,7 @@ namespace CameraController
 
                 CameraForm.GetDeviceStatusTimer.Enabled = true;
             }
-            FocusVLC(vlc);
-        }
-
-        private void VlclibDirectoryNeed(object sender, VlcLibDirectoryNeededEventArgs e)
-        {
-            e.VlcLibDirectory = new DirectoryInfo(Path.Combine(Directory.GetCurrentDirectory(), "libvlc", IntPtr.Size == 4 ? "win-x86" : "win-x64"));
+            SixteenView.FocusVLC(vlc);
         }
 
         private void VLC_MouseEnable()
@@ -139,61 +132,6 @@ namespace CameraController
                 vlc.Video.IsKeyInputEnabled = false;
                 vlc.Video.IsMouseInputEnabled = false;
             }
-        }
-
-        private void FocusVLC(VlcControl vc)
-        {
-            vc.Video.Logo.Enabled = true;
-            vc.Video.Logo.File = Path.Combine(Application.StartupPath, "Resources", "Focus.png");
-            vc.Video.Logo.X = 20;
-            vc.Video.Logo.Y = 20;
-        }
-
-        private void vlcControl_Mute(VlcControl control)
-        {
-            control.Audio.Outputs.Current = control.Audio.Outputs.All.FirstOrDefault(x => x.Name == "directsound");
-            control.Audio.Volume = 0;
-            control.Audio.IsMute = true;
-            control.Audio.ToggleMute();
-        }
-
-        /// <summary>
-        /// Untags the tile before its stop runs, so vlcControl_Stopped does not retry it.
-        /// </summary>
-        private void VLC_Clear(VlcControl vc)
-        {
-            vc.BackgroundImage = null;
-            ThreadPool.QueueUserWorkItem(_ => vc.Stop());
-            vc.Text = "";
-            vc.Tag = null;
-        }
-
-        /// <summary>
-        /// Shows the device's name over a playing tile, placed by the video's size.
-        /// </summary>
-        private void vlcControl_MouseEnter(object sender, EventArgs e)
-        {
-            var vlc = (VlcControl)sender;
-            if (vlc.Tag == null || !vlc.IsPlaying) return;
-            double width = 0, height = 0;
-            foreach (MediaTrackInfosStructure info in vlc.GetCurrentMedia().TracksInformations.Where(x => x.Type == MediaTrackTypes.Video))
-            {
-                width = info.Video.Width;
-                height = info.Video.Height;
-            }
-            if (width == 0 && height == 0) return;
-            vlc.Video.Marquee.Text = (vlc.Tag as VlcDetails).deviceName;
-            vlc.Video.Marquee.Size = (int)(2.72 * Math.Round(0.046296296296296294, 3) * width);
-            vlc.Video.Marquee.Color = Color.White.ToArgb();
-            // For 1920 × 1080: X = 1920 * 7 / 192 = 70 and Y = 1080 * 7 / 108 = 70.
-            vlc.Video.Marquee.X = Convert.ToInt32(Math.Round((width * 7) / 192));
-            vlc.Video.Marquee.Y = Convert.ToInt32(Math.Round((height * 7) / 108));
-            vlc.Video.Marquee.Enabled = true;
-        }
-
-        private void vlcControl_MouseLeave(object sender, EventArgs e)
-        {
-            ((VlcControl)sender).Video.Marquee.Enabled = false;
         }
 
         private void GetStatusTimer_Tick(object sender, EventArgs e)
@@ -254,7 +192,7 @@ namespace CameraController
 
         /// <summary>
         /// Builds the view: columns × columns tiles vlcControl1 … vlcControlN in tableLayoutPanel1,
-        /// each joined to the handlers above, and the 5 s status poll.
+        /// each joined to the handlers above and to SixteenView's own tile helpers, and the 5 s status poll.
         /// </summary>
         protected void InitializeTiles(System.ComponentModel.IContainer components, int columns)
         {
@@ -284,11 +222,11 @@ namespace CameraController
                 vlc.Text = vlc.Name;
                 vlc.VlcLibDirectory = null;
                 vlc.VlcMediaplayerOptions = new string[] { "--no-snapshot-preview", "--no-osd" };
-                vlc.VlcLibDirectoryNeeded += VlclibDirectoryNeed;
+                vlc.VlcLibDirectoryNeeded += SixteenView.VlclibDirectoryNeed;
                 vlc.Stopped += vlcControl_Stopped;
                 vlc.Click += vlcControl_Click;
-                vlc.MouseEnter += vlcControl_MouseEnter;
-                vlc.MouseLeave += vlcControl_MouseLeave;
+                vlc.MouseEnter += SixteenView.vlcControl_MouseEnter;
+                vlc.MouseLeave += SixteenView.vlcControl_MouseLeave;
                 tableLayoutPanel1.Controls.Add(vlc, i % columns, i / columns);
                 ((System.ComponentModel.ISupportInitialize)vlc).EndInit();
             }

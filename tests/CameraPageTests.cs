@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -141,6 +142,15 @@ namespace CameraController.Tests
             UI.Call(page, "Preset_Click", preset3, EventArgs.Empty);
             Assert.True(File.Exists(thumbnail));
             Assert.False(UI.Find<Label>(page, "content3").Visible);
+            Assert.Equal(new Size(64, 36), preset3.BackgroundImage.Size);
+            // On screen: the black snapshot inside the selected tile's blue border.
+            UI.Pump(300);
+            using (Bitmap shown = new Bitmap(preset3.Width, preset3.Height))
+            {
+                using (Graphics g = Graphics.FromImage(shown)) g.CopyFromScreen(preset3.PointToScreen(Point.Empty), Point.Empty, shown.Size);
+                Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(0, 0).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(4, shown.Height / 2).ToArgb());
+            }
 
             Press(page, "homeBtn", "PTHBtn_MouseDown", "homeBtn_MouseUp");
             UI.Call(page, "Preset_Click", preset3, EventArgs.Empty);
@@ -150,6 +160,7 @@ namespace CameraController.Tests
             page.preset_resetBtn.PerformClick();
             UI.Call(page, "Preset_Click", preset3, EventArgs.Empty);
             Assert.False(File.Exists(thumbnail));
+            Assert.Null(preset3.BackgroundImage);
             Press(page, "homeBtn", "PTHBtn_MouseDown", "homeBtn_MouseUp");
             UI.Call(page, "Preset_Click", preset3, EventArgs.Empty);
             UI.Pump(300);

@@ -918,7 +918,7 @@ namespace CameraController
                     content[0].Visible = true;
                     if (File.Exists(PresetImgPath))
                     {
-                        ((PictureBox)btn[0]).BackgroundImage = Image.FromFile(PresetImgPath);
+                        using (Image img = Image.FromFile(PresetImgPath)) ((PictureBox)btn[0]).BackgroundImage = new Bitmap(img);
                         // The number label shows only when the preset has no thumbnail, so it
                         // works as a placeholder.
                         content[0].Visible = false;

@@ -157,8 +157,14 @@ namespace CameraController.Tests
             UI.Find<ComboBox>(login, "languageList").SelectedItem = "Traditional Chinese";
             Assert.Equal("zh-Hant", new IniManager(LoginPage.inipath).ReadIniFile("LanguageSetting", "Language", ""));
             Assert.Equal("zh-Hant", CultureInfo.CurrentUICulture.Name);
+            Assert.Equal("登入", UI.Find<Button>(login, "loginButton").Text);
             login.Dispose();
-            Assert.Equal("Traditional Chinese", UI.Find<ComboBox>(App.Start(), "languageList").Text);
+            LoginPage next = App.Start();
+            Assert.Equal("Traditional Chinese", UI.Find<ComboBox>(next, "languageList").Text);
+            Assert.Equal("登入", UI.Find<Button>(next, "loginButton").Text);
+            UI.Find<ComboBox>(next, "languageList").SelectedItem = "English";
+            Assert.Equal("Log in", UI.Find<Button>(next, "loginButton").Text);
+            next.Dispose();
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
         }
 

@@ -264,12 +264,14 @@ namespace CameraController.Tests
             Add("crew01", "crew@example.com", "secret2");
             Assert.Equal(new object[] { "crew01", "crew@example.com", "secret2", "crew01", "", "" }, Account("crew01").ItemArray);
             Assert.Equal("crew01", UI.Find<ListBox>(user, "accountList").SelectedItem);
+            Assert.Equal("The account has been added.", message.Text);
 
             UI.Find<TextBox>(user, "newPassword").Text = "secret3";
             UI.Find<CheckBox>(user, "adminCheck").Checked = true;
             UI.Find<Button>(user, "saveAccountButton").PerformClick();
             Assert.Equal("secret3", Account("crew01")["2"]);
             Assert.Equal("Admin", Account("crew01")["5"]);
+            Assert.Equal("The account has been saved.", message.Text);
 
             UI.Find<ListBox>(user, "accountList").SelectedItem = App.Admin;
             UI.Find<Button>(user, "deleteButton").PerformClick();
@@ -277,6 +279,7 @@ namespace CameraController.Tests
             UI.Find<ListBox>(user, "accountList").SelectedItem = "crew01";
             UI.Find<Button>(user, "deleteButton").PerformClick();
             Assert.Null(Account("crew01"));
+            Assert.Equal("The account has been deleted.", message.Text);
             Assert.NotNull(Account(App.Admin));
             App.End(main);
         }

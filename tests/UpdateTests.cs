@@ -60,8 +60,9 @@ namespace CameraController.Tests
             Assert.Equal("1.0.0.0", Text(dialog, "CurrentVersionOutput"));
             Assert.Equal("9.9.9.9", Text(dialog, "NewVersionOutput"));
             Assert.True(File.Exists("date.txt"));
+            Button releaseNotes = (Button)dialog.Controls.Find("ReleaseNotesBtn", true).Single();
 
-            dialog.BeginInvoke((MethodInvoker)(() => ((Button)dialog.Controls.Find("ReleaseNotesBtn", true).Single()).PerformClick()));
+            dialog.BeginInvoke((MethodInvoker)(() => releaseNotes.PerformClick()));
             Assert.True(UI.WaitFor(() => OpenForm<ReleaseNotes>() != null));
             ReleaseNotes notes = OpenForm<ReleaseNotes>();
             Assert.Equal("9.9.9.9", Text(notes, "VersionOutput"));
@@ -70,6 +71,7 @@ namespace CameraController.Tests
             Assert.True(UI.WaitFor(() => OpenForm<ReleaseNotes>() == null));
             dialog.BeginInvoke((MethodInvoker)(() => ((Button)dialog.Controls.Find("CancelBtn", true).Single()).PerformClick()));
             Assert.True(UI.WaitFor(() => OpenForm<Update>() == null));
+            Assert.True(TextRenderer.MeasureText(releaseNotes.Text, releaseNotes.Font).Width < releaseNotes.Width);
             App.End(main);
         }
 

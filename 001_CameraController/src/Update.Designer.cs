@@ -43,11 +43,11 @@ namespace CameraController
             // 
             // buttons
             // 
-            DesignerLayout.SetupButton(this.ReleaseNotesBtn, "ReleaseNotesBtn", "Release Notes", global::CameraController.Properties.Resources.btn_a_n_property_word__status_normal, new System.Drawing.Point(24, 150), new System.Drawing.Size(120, 33), 5, System.Drawing.FontStyle.Bold);
+            DesignerLayout.SetupButton(this.ReleaseNotesBtn, "ReleaseNotesBtn", "Release Notes", global::CameraController.Properties.Resources.btn_a_n_property_word__status_normal, new System.Drawing.Point(15, 150), new System.Drawing.Size(140, 33), 5, System.Drawing.FontStyle.Bold);
             this.ReleaseNotesBtn.Click += new System.EventHandler(this.ReleaseNotesBtn_Click);
-            DesignerLayout.SetupButton(this.UpdateBtn, "UpdateBtn", "Update", global::CameraController.Properties.Resources.btn_a_n_property_word__status_normal, new System.Drawing.Point(160, 150), new System.Drawing.Size(120, 33), 6, System.Drawing.FontStyle.Bold);
+            DesignerLayout.SetupButton(this.UpdateBtn, "UpdateBtn", "Update", global::CameraController.Properties.Resources.btn_a_n_property_word__status_normal, new System.Drawing.Point(170, 150), new System.Drawing.Size(120, 33), 6, System.Drawing.FontStyle.Bold);
             this.UpdateBtn.Click += new System.EventHandler(this.UpdateBtn_Click);
-            DesignerLayout.SetupButton(this.CancelBtn, "CancelBtn", "Cancel", global::CameraController.Properties.Resources.btn_a_n_property_word__status_normal, new System.Drawing.Point(296, 150), new System.Drawing.Size(120, 33), 7, System.Drawing.FontStyle.Bold);
+            DesignerLayout.SetupButton(this.CancelBtn, "CancelBtn", "Cancel", global::CameraController.Properties.Resources.btn_a_n_property_word__status_normal, new System.Drawing.Point(305, 150), new System.Drawing.Size(120, 33), 7, System.Drawing.FontStyle.Bold);
             this.CancelBtn.Click += new System.EventHandler(this.CancelBtn_Click);
             // 
             // Update

@@ -134,9 +134,9 @@ namespace CameraController
                 email.Text = "";
                 password.Text = "";
                 newAdminCheck.Checked = false;
-                message.Text = "The account has been added.";
                 Reload();
                 accountList.SelectedItem = name;
+                message.Text = "The account has been added.";
             }
         }
 
@@ -156,8 +156,8 @@ namespace CameraController
             if (newPassword.Text != "") row["2"] = newPassword.Text;
             row["5"] = adminCheck.Checked ? "Admin" : "";
             read.Save(dt, "user/user", false);
-            message.Text = "The account has been saved.";
             Reload();
+            message.Text = "The account has been saved.";
         }
 
         /// <summary>
@@ -180,9 +180,9 @@ namespace CameraController
             {
                 DB.Execute("delete from " + SQLite.tableName_userView + " where userName = @userName", new { userName = name });
             }
-            message.Text = "The account has been deleted.";
             accountList.SelectedItem = null;
             Reload();
+            message.Text = "The account has been deleted.";
         }
 
         /// <summary>

@@ -60,6 +60,11 @@ namespace CameraController.Tests
             Assert.True(UI.WaitFor(() => Playing(tile) == "rtsp://admin:9999@" + camera1 + ":8557/h264"));
             Assert.True(page.AFMFBtn.Enabled && page.AutoTrackBtn.Enabled && page.CorrectionBtn.Enabled);
             Assert.True(UI.WaitFor(() => page.TrackModeList.Text == "Everywhere Tracking" && page.TrackSenseList.Text == "Low"));
+
+            // A click on the tile selects its camera again.
+            UI.Call(page.oneview, "vlcControl1_Click", tile, EventArgs.Empty);
+            Assert.Equal(camera1, page.current_IP);
+            Assert.Equal("Camera-1", page.devicebox.Text);
             App.End(main);
         }
 
@@ -124,6 +129,11 @@ namespace CameraController.Tests
             // The status poll shows what changed on the camera itself.
             Cameras.Command(camera1, 0x81, 0x01, 0x0B, 0x00, 0x01, 0x03, 0xFF);
             Assert.True(UI.WaitFor(() => page.TrackModeList.Text == "Auto Framing", 8000));
+
+            // Tracking on in "Auto Framing" turns framing on too.
+            Choose(page, page.TrackModeList, "Auto Framing", "TrackModeList_SelectionChangeCommitted");
+            page.AutoTrackBtn.PerformClick();
+            Assert.True(UI.WaitFor(() => Cameras.Value(camera1, 0x81, 0x09, 0x0B, 0x04, 0x02, 0xFF) == 0x02));
             App.End(main);
         }
 

@@ -116,6 +116,13 @@ namespace CameraController.Tests
             App.EnterLogin(login, "owner", "secret1");
             Assert.True(UI.WaitFor(() => App.MainPageOf(login).Visible));
             App.End(App.MainPageOf(login));
+
+            // A user file with no accounts left still lets admin/admin in.
+            File.WriteAllText("user/user", "");
+            login = App.Start();
+            App.EnterLogin(login, "admin", "admin");
+            Assert.True(UI.WaitFor(() => App.MainPageOf(login).Visible));
+            App.End(App.MainPageOf(login));
         }
 
         [Fact]
@@ -128,6 +135,11 @@ namespace CameraController.Tests
             UI.Call(login, "ForgotPassword_LinkClicked", null, null);
             ForgotPassword forgot = login.Controls.OfType<ForgotPassword>().Single();
             UI.Find<TextBox>(forgot, "emailAddress").Text = "viewer1@example.com";
+            // An unreadable user file is reported, and nothing is mailed.
+            File.Move("user/user", "user/kept");
+            Assert.Contains("user", UI.Dialogs(() => UI.Find<Button>(forgot, "sendEmail").PerformClick()).Single());
+            File.Move("user/kept", "user/user");
+            Assert.False(Directory.Exists(mailFolder));
             var dialogs = UI.Dialogs(() => UI.Find<Button>(forgot, "sendEmail").PerformClick());
 
             Assert.Equal(new[] { "Password has been sent to your email address." }, dialogs);

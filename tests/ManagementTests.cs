@@ -114,6 +114,12 @@ namespace CameraController.Tests
             EditCamera edit = App.ManagementPage(main).Controls.OfType<EditCamera>().Single();
             Assert.Equal("Camera-1", UI.Find<TextBox>(edit, "textCameraName").Text);
             UI.Find<TextBox>(edit, "textCameraName").Text = "Studio-Left";
+            // A write the database refuses is shown, and the form keeps its input.
+            Db.Count("create trigger refuse before insert on deviceList begin select raise(abort, 'refused'); end; select 0");
+            Assert.Contains("refused", UI.Dialogs(() => UI.Find<Button>(edit, "buttonSave").PerformClick()).Single());
+            Db.Count("drop trigger refuse; select 0");
+            Assert.True(edit.Visible);
+            Assert.Equal("Studio-Left", UI.Find<TextBox>(edit, "textCameraName").Text);
             UI.Find<Button>(edit, "buttonSave").PerformClick();
 
             Assert.Equal("Studio-Left", Visca.GetDeviceName(Cameras.Address(1)));

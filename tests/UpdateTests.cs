@@ -125,9 +125,10 @@ namespace CameraController.Tests
         [Fact]
         public void UsageNoticeAndLanguageInSettings()
         {
+            // The notice ships in the program's folder, which is not the working folder here.
             string notice = Path.Combine("UserExperienceillustrate", "User Experience -EnglishForApp(final).rtf");
-            Directory.CreateDirectory("UserExperienceillustrate");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, notice), notice, true);
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "UserExperienceillustrate"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, notice), Path.Combine(Application.StartupPath, notice), true);
             MainPage main = App.SignIn();
             App.Quiet(main);
             Form setting = UI.Get<Form>(main, "settingForm");

@@ -84,7 +84,7 @@ namespace CameraController
                     ProjectName = GetAPIResponse.ProjectName,
                 };
 
-                // A failed write is only logged; the form still clears, refreshes and hides below.
+                // A failed write is shown, and the form stays open with its input.
                 using (var connection = new SQLiteConnection(SQLite.dbStr_deviceList))
                 {
                     try
@@ -94,6 +94,8 @@ namespace CameraController
                     catch (Exception exp)
                     {
                         System.Console.WriteLine("SQL ERROR:" + exp.Message);
+                        MessageBox.Show("SQL ERROR:" + exp.Message, "Camera Controller");
+                        return;
                     }
                 }
                 // The user name box is left black and empty, not restored to the placeholder;

@@ -687,13 +687,20 @@ namespace CameraController
             string eventMessage = $"Exception: {ex.Message}\nStack Trace: {ex.StackTrace}";
 
             // Creating an event source needs administrative rights on Windows. Later writes only
-            // need the source to exist.
-            if (!EventLog.SourceExists(eventSource))
+            // need the source to exist; without the rights the message goes to the program's log.
+            try
             {
-                EventLog.CreateEventSource(eventSource, eventLog);
-            }
+                if (!EventLog.SourceExists(eventSource))
+                {
+                    EventLog.CreateEventSource(eventSource, eventLog);
+                }
 
-            EventLog.WriteEntry(eventSource, eventMessage, EventLogEntryType.Error);
+                EventLog.WriteEntry(eventSource, eventMessage, EventLogEntryType.Error);
+            }
+            catch (Exception)
+            {
+                WriteLog.Write(eventMessage);
+            }
         }
 
         private void TrackSenseList_SelectionChangeCommitted(object sender, EventArgs e)
@@ -925,6 +932,7 @@ namespace CameraController
                     }
                     else
                     {
+                        ((PictureBox)btn[0]).BackgroundImage = null;
                         content[0].Visible = true;
                     }
                     j++;

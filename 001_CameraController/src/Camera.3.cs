@@ -63,19 +63,18 @@ namespace CameraController
                         PTZF.Preset_Recall(current_IP, Preset_Address);
 
                         //預設Recall後3秒 查看 AFMF狀態 也查看 Auto Tracking狀態
+                        deviceItem recalled = devicebox.SelectedItem as deviceItem;
                         Task.Run(async () =>
                         {
                             // Status is only re-read after a fixed three-second wait so the camera
                             // has time to reach the recalled position. The reads run on a
-                            // thread-pool thread and look up devicebox.SelectedItem only when the
-                            // delay ends, so they act on whatever device is selected at that
-                            // moment.
+                            // thread-pool thread for the device taken from the list at the recall.
                             await Task.Delay(3000);
-                            AFMFStatus_Print((devicebox.SelectedItem as deviceItem).IP);
-                            AutoTrackStatus_Print((devicebox.SelectedItem as deviceItem).IP, (devicebox.SelectedItem as deviceItem).model);
-                            TrackModeList_Print((devicebox.SelectedItem as deviceItem).IP, (devicebox.SelectedItem as deviceItem).model);
-                            TrackSenseList_Print((devicebox.SelectedItem as deviceItem).IP, (devicebox.SelectedItem as deviceItem).model);
-                            FrameSenseList_Print((devicebox.SelectedItem as deviceItem).IP, (devicebox.SelectedItem as deviceItem).model);
+                            AFMFStatus_Print(recalled.IP);
+                            AutoTrackStatus_Print(recalled.IP, recalled.model);
+                            TrackModeList_Print(recalled.IP, recalled.model);
+                            TrackSenseList_Print(recalled.IP, recalled.model);
+                            FrameSenseList_Print(recalled.IP, recalled.model);
 
                         });
                     }
@@ -178,14 +177,16 @@ namespace CameraController
                         usbView.Preset_Recall((devicebox.SelectedItem as UsbDevice).devicePath, Preset_Address);
 
                         //預設Recall後3秒 查看 AFMF狀態 也查看 Auto Tracking狀態
+                        USBView recallView = usbView;
+                        UsbDevice recalled = devicebox.SelectedItem as UsbDevice;
                         Task.Run(async () =>
                         {
                             await Task.Delay(3000);
-                            usbView.AFMF_GetStatus(devicebox.SelectedItem as UsbDevice);
-                            usbView.AutoTracking_GetStatus(devicebox.SelectedItem as UsbDevice);
-                            usbView.TrackingMode_GetStatus(devicebox.SelectedItem as UsbDevice);
-                            usbView.TrackingSensitivity_GetStatus(devicebox.SelectedItem as UsbDevice);
-                            usbView.FramingSensitivity_GetStatus(devicebox.SelectedItem as UsbDevice);
+                            recallView.AFMF_GetStatus(recalled);
+                            recallView.AutoTracking_GetStatus(recalled);
+                            recallView.TrackingMode_GetStatus(recalled);
+                            recallView.TrackingSensitivity_GetStatus(recalled);
+                            recallView.FramingSensitivity_GetStatus(recalled);
                         });
                     }
                     else if (Preset_Mode == "set")

@@ -728,17 +728,19 @@ namespace CameraController {
             // move.
             await PTZF_Control_Lock.WaitAsync();
 
-            if (!string.IsNullOrEmpty(current_IP)) {
-                PTZF.PTH(current_IP, btn.Tag.ToString(), PTH_Speed, (devicebox.SelectedItem as deviceItem).model);
+            // The lock is released in finally, so a press that throws does not hold it.
+            try {
+                if (!string.IsNullOrEmpty(current_IP)) {
+                    PTZF.PTH(current_IP, btn.Tag.ToString(), PTH_Speed, (devicebox.SelectedItem as deviceItem).model);
+                }
+                else if ((groupbox.SelectedItem as groupItem).GroupName == "USB Device") {
+                    usbView.PTH(btn.Tag.ToString(), PTH_Speed);
+                }
+                Debug.WriteLine("mouse down");
             }
-            else if ((groupbox.SelectedItem as groupItem).GroupName == "USB Device") {
-                usbView.PTH(btn.Tag.ToString(), PTH_Speed);
+            finally {
+                PTZF_Control_Lock.Release();
             }
-            Debug.WriteLine("mouse down");
-
-            // Release is not in a finally block. If PTH throws, the lock stays taken and every
-            // later press and release waits forever.
-            PTZF_Control_Lock.Release();
         }
 
         private async void PTHBtn_MouseUp(object sender, MouseEventArgs e) {
@@ -774,34 +776,38 @@ namespace CameraController {
 
             await PTZF_Control_Lock.WaitAsync();
 
-            if (!string.IsNullOrEmpty(current_IP)) {
-                // The stop is delayed after release: 500 ms for the "VC-BC301P" model and the
-                // "Lumens Video Camera" USB name, 50 ms for the rest. Because this runs while
-                // holding the lock, the next press waits for the delay too.
-                if((devicebox.SelectedItem as deviceItem).model == "VC-BC301P") {
-                    await Task.Delay(500);
-                }
-                else {
-                    await Task.Delay(50);
-                }
+            // The lock is released in finally, so a release that throws does not hold it.
+            try {
+                if (!string.IsNullOrEmpty(current_IP)) {
+                    // The stop is delayed after release: 500 ms for the "VC-BC301P" model and the
+                    // "Lumens Video Camera" USB name, 50 ms for the rest. Because this runs while
+                    // holding the lock, the next press waits for the delay too.
+                    if((devicebox.SelectedItem as deviceItem).model == "VC-BC301P") {
+                        await Task.Delay(500);
+                    }
+                    else {
+                        await Task.Delay(50);
+                    }
                 
-                // Stop goes to the same address the move used. A selection change during the delay
-                // does not redirect it.
-                PTZF.PTHStop(current_IP);
-            }
-            else if ((groupbox.SelectedItem as groupItem).GroupName == "USB Device") {
-                if ((devicebox.SelectedItem as UsbDevice).friendlyName == "Lumens Video Camera") {
-                    await Task.Delay(500);
+                    // Stop goes to the same address the move used. A selection change during the delay
+                    // does not redirect it.
+                    PTZF.PTHStop(current_IP);
                 }
-                else {
-                    await Task.Delay(50);
+                else if ((groupbox.SelectedItem as groupItem).GroupName == "USB Device") {
+                    if ((devicebox.SelectedItem as UsbDevice).friendlyName == "Lumens Video Camera") {
+                        await Task.Delay(500);
+                    }
+                    else {
+                        await Task.Delay(50);
+                    }
+                    usbView.PTH_Stop();
                 }
-                usbView.PTH_Stop();
+
+                Debug.WriteLine("mouse up");
             }
-
-            Debug.WriteLine("mouse up");
-
-            PTZF_Control_Lock.Release();
+            finally {
+                PTZF_Control_Lock.Release();
+            }
         }
 
         private void homeBtn_MouseUp(object sender, MouseEventArgs e) {

@@ -256,17 +256,16 @@ namespace CameraController
                         if (item == null) { continue; }
 
                         // One task per discovered camera. Each is started right away, so all of
-                        // them run concurrently.
-                        var SetDeviceTask = new Task(async () =>
+                        // them run concurrently; the list holds each one's whole async work.
+                        var SetDeviceTask = new Task<Task>(async () =>
                         {
                             // 2021-02-01 : fot get Model Name by SQL & DB
                             string username = "admin";
                             string password = "9999";
 
                             string ip = item.Address;
-                            // XAdresses are joined with no separator; with a single entry this is
-                            // just that URL.
-                            Uri uri = new Uri(string.Join("", item.XAdresses));
+                            // The first of the device service addresses the camera lists.
+                            Uri uri = new Uri(item.XAdresses.First());
                             string DeviceName = "";
                             string Location = "";
                             //2021-03-22 : 優先使用內建API
@@ -355,11 +354,18 @@ namespace CameraController
                             }      
                         });
 
-                        works.Add(SetDeviceTask);
+                        works.Add(SetDeviceTask.Unwrap());
                         SetDeviceTask.Start();
                     }
 
-                    await Task.WhenAll(works);
+                    try
+                    {
+                        await Task.WhenAll(works);
+                    }
+                    catch (Exception except)
+                    {
+                        WriteLog.Write("Search Device Error:" + except.Message);
+                    }
 
                     // This runs on a worker thread, so touching selectAll must go through Invoke.
                     // Unchecking it fires selectAll_CheckedChanged only if it was checked.
@@ -449,6 +455,7 @@ namespace CameraController
             // Reload the list, then apply the header box's current state to the rows that remain.
             Device_Load(null, null);
             HeaderCheckBoxClick(selectAll);
+            CheckFunctionValid();
         }
         // delete device dapper
         /// <summary>
@@ -854,7 +861,8 @@ namespace CameraController
 
         private void SearchDeviceButton_Click(object sender, EventArgs e)
         {
-            string keyword = SearchDeviceText.Text;
+            // Gray text is the "Keyword Search" placeholder, which searches for nothing.
+            string keyword = SearchDeviceText.ForeColor == Color.Gray ? "" : SearchDeviceText.Text;
             //---- 2021-05-24 add visible into SQL : display hardware name
             DataTable GetDevice;
             // An empty or whitespace keyword lists all visible cameras, the same as on load.
@@ -873,7 +881,7 @@ namespace CameraController
                 GetDevice = SQLite.GetDataTable(SQLite.dbPath_deviceList,
                     "select rowid as 'No.', deviceName as 'Camera Name', ip as 'IP Address', HardwareName as 'Hardware Name', " +
                     "MAC as 'MAC Address', status as 'Status', deviceAccount, devicePassword, port, model from " +
-                    SQLite.tableName_deviceList + " where deviceName like '%" + safeKeyword + "%' or ip like '%" + safeKeyword + "%' or HardwareName like '%" + safeKeyword + "%'");
+                    SQLite.tableName_deviceList + " where visible = 1 and (deviceName like '%" + safeKeyword + "%' or ip like '%" + safeKeyword + "%' or HardwareName like '%" + safeKeyword + "%')");
             }
             
             dataGridView1.DataSource = GetDevice;

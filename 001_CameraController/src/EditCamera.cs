@@ -54,6 +54,7 @@ namespace CameraController
             else
             {
                 txtInputHasText = true ;
+                textUserName.ForeColor = Color.Black;
             }
             textPassword.Text = DT.Rows[0]["devicePassword"].ToString();
             Selected_MAC = MAC;
@@ -146,9 +147,10 @@ namespace CameraController
                         }
                         catch (Exception ex)
                         {
-                            // A failed write is only logged. The form still clears, refreshes the
-                            // list and hides as if the save succeeded.
+                            // A failed write is shown, and the form stays open with its input.
                             Console.WriteLine("SQL ERROR:" + ex.Message);
+                            MessageBox.Show("SQL ERROR:" + ex.Message, "Camera Controller");
+                            return;
                         }  
                     }
                     //clean text input

@@ -139,7 +139,8 @@ namespace CameraController
                 deviceClient.ClientCredentials.HttpDigest.AllowedImpersonationLevel = TokenImpersonationLevel.Delegation;
                 deviceClient.ClientCredentials.HttpDigest.ClientCredential.UserName = username;
                 deviceClient.ClientCredentials.HttpDigest.ClientCredential.Password = password;
-                deviceClient.SetSystemFactoryDefault(devicemgmt.FactoryDefaultType.Hard);
+                try { deviceClient.SetSystemFactoryDefault(devicemgmt.FactoryDefaultType.Hard); }
+                finally { deviceClient.Abort(); }
 
                 return "OK";
             }
@@ -154,9 +155,9 @@ namespace CameraController
         {
             var cookieContainer = new CookieContainer();
             HttpClientHandler httpClientHandler = new HttpClientHandler { CookieContainer = cookieContainer, UseCookies = true };
-            HttpClient httpRequest = new HttpClient(httpClientHandler);
+            using HttpClient httpRequest = new HttpClient(httpClientHandler);
 
-            byte[] authenticationBytes = Encoding.ASCII.GetBytes("admin:9999");
+            byte[] authenticationBytes = Encoding.ASCII.GetBytes(username + ":" + password);
             httpRequest.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(authenticationBytes));
 
             Uri uri = new Uri("http://" + ip + "/cgi-bin/lums_factoryrst.cgi");
@@ -168,8 +169,8 @@ namespace CameraController
 
             var RequestObject = new System.Json.JsonObject();
             RequestObject.Add("cmd", "webfactoryreset");
-            RequestObject.Add("username", "admin");
-            RequestObject.Add("password", "9999");
+            RequestObject.Add("username", username);
+            RequestObject.Add("password", password);
             RequestObject.Add("uuid", "72be198e-4229-4343-9fe3-fb9c053035f4");
             RequestObject.Add("value", "0");
 
@@ -177,7 +178,7 @@ namespace CameraController
 
             try
             {
-                await httpRequest.PostAsync(uri, JsonContent);
+                (await httpRequest.PostAsync(uri, JsonContent)).EnsureSuccessStatusCode();
 
                 return "OK";
             }
@@ -192,7 +193,7 @@ namespace CameraController
         {
             try
             {
-                UdpClient UDPClient = new UdpClient();
+                using UdpClient UDPClient = new UdpClient();
                 UDPClient.Connect(ip, 52381);
                 String hex = "01000007000000008101043F0300FF";
                 Byte[] command = Enumerable.Range(0, hex.Length).Where(x => x % 2 == 0).Select(x => Convert.ToByte(hex.Substring(x, 2), 16)).ToArray();

@@ -45,9 +45,9 @@ namespace CameraController
             {
                 dt = read.Open("user/user", false);
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "Camera Controller"); return;
             }
             DataRow dr = dt.Select("[1] = '" + email.Replace("'", "''") + "' ").FirstOrDefault();
             if (dr != null)

@@ -244,9 +244,11 @@ namespace CameraController
 
             if (login_check)
             {
-                DataRow row2 = dt.Select("[0] = '" + filterName + "' and [2] = '" + filterPwd + "'").FirstOrDefault();
+                // The account's row by name: the remember-me path matches no password, and an empty
+                // user file has no rows, so its admin login keeps the role it was given.
+                DataRow row2 = dt.Rows.Count == 0 ? null : dt.Select("[0] = '" + filterName + "'").FirstOrDefault();
 
-                var role = row2["5"].ToString();
+                var role = row2 == null ? perm : row2["5"].ToString();
                 mp.Reload(username.Text, role);
 
                 mp.Show();

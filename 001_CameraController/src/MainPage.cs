@@ -159,7 +159,6 @@ namespace CameraController
             {
                 UserExperience.WriteToCSV("main", "tab_management", "click");
                 Logo.Focus();
-                ButtonEnabled = true;
                 isCameraClicked = false;
                 isManageClicked = true;
                 isSettingClicked = false;
@@ -192,7 +191,6 @@ namespace CameraController
             {
                 UserExperience.WriteToCSV("main", "tab_settings", "click");
                 Logo.Focus();
-                ButtonEnabled = true;
                 isCameraClicked = false;
                 isManageClicked = false;
                 isSettingClicked = true;
@@ -391,10 +389,10 @@ namespace CameraController
             // Single quotes are doubled so a name containing ' stays inside the DataTable.Select
             // string literal.
             string escapedName = (userName ?? "").Replace("'", "''");
-            DataRow user = dt.Select($"[0] = '{escapedName}'").FirstOrDefault();
+            DataRow user = dt.Rows.Count == 0 ? null : dt.Select($"[0] = '{escapedName}'").FirstOrDefault();
             // Column "0" holds the user name and column "5" the role. Only the exact text "Admin"
-            // grants management access.
-            if (user["5"].ToString() == "Admin")
+            // grants management access, and a name with no row has none.
+            if (user?["5"].ToString() == "Admin")
             {
                 return true;
             }

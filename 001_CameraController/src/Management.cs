@@ -101,7 +101,7 @@ namespace CameraController
         private void information_Click(object sender, EventArgs e)
         {
             UserExperience.WriteToCSV("main", "about", "click");
-            Information about = new Information(Win_Version);
+            using Information about = new Information(Win_Version);
             about.ShowDialog(this);
         }
 

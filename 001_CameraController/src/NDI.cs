@@ -20,7 +20,7 @@ namespace CameraController
                 device.Model = await Find_Model(device.Ip);
                 device.MAC = GetMac.Mac(device.Ip);
                 device.Firmware = await Find_Firmware(device.Ip);
-                if (device.Model != null)
+                if (!string.IsNullOrEmpty(device.Model))
                 {
                     device.status = "ON";
                 }
@@ -39,7 +39,7 @@ namespace CameraController
             // set cookies
             CookieContainer cookies = new CookieContainer();
             HttpClientHandler clientHandler = new HttpClientHandler { CookieContainer = cookies };
-            HttpClient client = new HttpClient();
+            HttpClient client = new HttpClient(clientHandler);
             cookies.Add(uri, new Cookie("userName", "admin"));
             cookies.Add(uri, new Cookie("passWord", "9999"));
             cookies.Add(uri, new Cookie("rememberpassword", "true"));
@@ -69,7 +69,7 @@ namespace CameraController
             // set cookies
             CookieContainer cookies = new CookieContainer();
             HttpClientHandler clientHandler = new HttpClientHandler { CookieContainer = cookies };
-            HttpClient client = new HttpClient();
+            HttpClient client = new HttpClient(clientHandler);
             cookies.Add(uri, new Cookie("userName", "admin"));
             cookies.Add(uri, new Cookie("passWord", "9999"));
             cookies.Add(uri, new Cookie("rememberpassword", "true"));

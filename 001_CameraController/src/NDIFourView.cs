@@ -24,6 +24,7 @@ namespace CameraController
             CameraForm = cm;
             dt_Count = dt.Rows.Count;
             current_dt = dt;
+            currentPage = 1;
             button1.Enabled = false;
             if (dt.Rows.Count <= 4)
                 nextBtn.Enabled = false;
@@ -61,10 +62,17 @@ namespace CameraController
                 dt_Count = dt.Rows.Count;
                 current_dt = dt;
                 button1.Enabled = false;
-                if (dt.Rows.Count <= 4)
-                    nextBtn.Enabled = false;
+                nextBtn.Enabled = dt.Rows.Count > 4;
             }
             int start_index = 4 * (currentPage - 1);
+            // A short page leaves the views past its rows empty.
+            Array.Clear(NDI_Uri, 0, NDI_Uri.Length);
+            foreach (var view in new[] { fv.view1, fv.view2, fv.view3, fv.view4 })
+            {
+                view.Stop();
+                view.Source = null;
+                view.Tag = null;
+            }
             if (dt.Rows.Count > 0)
             {
                 if (dt.Rows.Count >= 4)
@@ -133,6 +141,7 @@ namespace CameraController
             {
                 button1.Enabled = false;
             }
+            reloadView(current_dt, false);
         }
 
         private void nextBtn_Click(object sender, EventArgs e)
@@ -150,6 +159,7 @@ namespace CameraController
             if (currentPage != 1)
                 button1.Enabled = true;
 
+            reloadView(current_dt, false);
         }
 
         public void SearchForDevice(deviceItem selectedItem)

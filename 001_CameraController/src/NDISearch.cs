@@ -20,6 +20,7 @@ namespace CameraController
             if (!NewTek.NDIlib.initialize())
             {
                 Console.WriteLine("Cannot run NDI");
+                return deviceList;
             }
             IntPtr groups = IntPtr.Zero;
             IntPtr extraIps = IntPtr.Zero;

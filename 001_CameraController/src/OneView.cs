@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Threading;
 using Vlc.DotNet.Core;
@@ -39,6 +40,7 @@ namespace CameraController
         private string status = "";
         private int Reconnect_Times { get; set; } = 0;
         object vlc_Lock = new object();
+        private Task stopping = Task.CompletedTask;
         public OneView(DataTable dt, Camera cm)
         {
             InitializeComponent();
@@ -70,6 +72,8 @@ namespace CameraController
                 deviceIP = dr[0]["ip"].ToString();
                 deviceModel = dr[0]["model"].ToString();
                 deviceMac = dr[0]["MAC"].ToString();
+                // A non-empty Text marks the view as showing a device, so clicks select it.
+                vlcControl1.Text = vlcControl1.Name;
 
                 if (!string.IsNullOrEmpty(RTSP_Address))
                 {
@@ -86,13 +90,16 @@ namespace CameraController
                         if (status == "ON")
                         {
                             // Play is queued to the thread pool so that opening the network stream
-                            // does not block the UI thread.
+                            // does not block the UI thread. It waits for the Stop that VLC_Clear
+                            // queued, so that Stop cannot end the new stream.
+                            vlcControl1.BackgroundImage = Resources.Connecting;
+                            Task stop = stopping;
                             ThreadPool.QueueUserWorkItem(_ =>
                             {
                                 try
                                 {
+                                    stop.Wait();
                                     vlcControl_Mute(vlcControl1);
-                                    vlcControl1.BackgroundImage = Resources.Connecting;
                                     lock (vlc_Lock)
                                     {
                                         // The status was read just before this point, so the
@@ -128,7 +135,6 @@ namespace CameraController
             control.Audio.Outputs.Current = newAudioOutput;
             control.Audio.Volume = 0;
             control.Audio.IsMute = true;
-            control.Audio.ToggleMute();
         }
         public void VLC_Dispose()
         {
@@ -197,9 +203,9 @@ namespace CameraController
         private void VLC_Clear(VlcControl vc)
         {
             vc.BackgroundImage = null;
-            // Stop is queued to the thread pool so it does not block the caller.
+            // Stop runs on the thread pool so it does not block the caller.
             // vlcControl1_Stopped reconnects only while RTSP_Address is non-empty.
-            ThreadPool.QueueUserWorkItem(_ => vc.Stop());
+            stopping = Task.Run(() => vc.Stop());
 
             // An empty Text marks the view as cleared, and vlcControl1_Click ignores clicks on it.
             vc.Text = "";
@@ -209,6 +215,7 @@ namespace CameraController
             deviceModel = "";
             deviceMac = "";
             status = "";
+            Reconnect_Times = 0;
         }
         private void GetStatusTimer_Tick(object sender, EventArgs e)
         {
@@ -234,6 +241,9 @@ namespace CameraController
                 {
                     if (status == "ON")
                     {
+                        // The stream has stayed up since the last poll, so a later drop counts
+                        // from the start again.
+                        Reconnect_Times = 0;
                         return;
                     }
                     else
@@ -385,7 +395,7 @@ namespace CameraController
         {
             try
             {
-                UdpClient udpClient = new UdpClient();
+                using UdpClient udpClient = new UdpClient();
                 udpClient.Connect(ip, 52381);
                 string Hex = "01000006000000008101040003ff";
                 // Each pair of hex characters becomes one byte, so the string must have an even
@@ -422,11 +432,9 @@ namespace CameraController
         {
             int timeout = 100;
 
-            UdpClient udpClient;
-
             try
             {
-                udpClient = new UdpClient();
+                using UdpClient udpClient = new UdpClient();
                 udpClient.Connect(ip, 52381);
 
                 IPEndPoint endPoint = (IPEndPoint)udpClient.Client.RemoteEndPoint;
@@ -472,10 +480,9 @@ namespace CameraController
         {
             int timeout = 500;
 
-            UdpClient udpClient;
             try
             {
-                udpClient = new UdpClient();
+                using UdpClient udpClient = new UdpClient();
                 IPAddress ipAddress = IPAddress.Parse(ip);
                 IPEndPoint remoteEndPoint = new IPEndPoint(ipAddress, 52381);
                 IPEndPoint localEndPoint = new IPEndPoint(ipAddress, 39749);

@@ -53,7 +53,7 @@ namespace CameraController
             criteria.ContractTypeNames.Add(new XmlQualifiedName("NetworkVideoTransmitter", "http://www.onvif.org/ver10/network/wsdl"));
             criteria.MaxResults = 100;
             criteria.Duration = new TimeSpan(0, 0, 20);  // 超時時間
-            DiscoveryClient client = new DiscoveryClient(new UdpDiscoveryEndpoint(DiscoveryVersion.WSDiscoveryApril2005));
+            using DiscoveryClient client = new DiscoveryClient(new UdpDiscoveryEndpoint(DiscoveryVersion.WSDiscoveryApril2005));
             try
             {
                 FindResponse response = client.Find(criteria);
@@ -240,6 +240,10 @@ namespace CameraController
                 // as "Standby".
                 WriteLog.Write($"未知錯誤: {uri}; 訊息: {e.Message}");
                 response.status = "Standby";
+            }
+            finally
+            {
+                temp.Abort();
             }
             return response;
         }

@@ -349,7 +349,7 @@ namespace CameraController
             var autotrack_Status = "";
             try
             {
-                UdpClient _Client = new UdpClient();
+                using UdpClient _Client = new UdpClient();
                 _Client.Connect(ip, 52381);//***************connect to IP camera****************
                 IPEndPoint ipEndPoint = (IPEndPoint)_Client.Client.RemoteEndPoint;
                 _Client.Client.ReceiveTimeout = UDP_Timeout;
@@ -408,7 +408,7 @@ namespace CameraController
                 switch (Command)
                 {
                     case "On":                       
-                        Auto_Track = "01000007000000008101043F0250ff";//On AutoTrack cmd
+                        Auto_Track = "010000070000000081010b000002ff";//On AutoTrack cmd
                         break;
                     case "Off":                        
                         Auto_Track = "010000070000000081010b000003ff";//Off AutoTrack cmd
@@ -436,10 +436,9 @@ namespace CameraController
         public static string TrackingMode_Status(string ip)
         {
             string cameraStatus = "";
-            UdpClient _Client;
             try
             {
-                _Client = new UdpClient();
+                using UdpClient _Client = new UdpClient();
                 _Client.Connect(ip, 52381);//***************connect to IP camera****************
                 _Client.Client.ReceiveTimeout = UDP_Timeout;
                 IPEndPoint ipEndPoint = (IPEndPoint)_Client.Client.RemoteEndPoint;
@@ -580,7 +579,7 @@ namespace CameraController
             try
             {
                 //---------------------------init UDP connection---------------------------
-                UdpClient _Client = new UdpClient();
+                using UdpClient _Client = new UdpClient();
                 _Client.Connect(ip, 52381);//***************connect to IP camera****************
                 IPEndPoint ipEndPoint = (IPEndPoint)_Client.Client.RemoteEndPoint;
 
@@ -682,7 +681,7 @@ namespace CameraController
             var Status = "";
             try
             {
-                UdpClient _Client = new UdpClient();
+                using UdpClient _Client = new UdpClient();
                 _Client.Connect(ip, 52381);//***************connect to IP camera****************
                 _Client.Client.ReceiveTimeout = UDP_Timeout;
                 IPEndPoint ipEndPoint = (IPEndPoint)_Client.Client.RemoteEndPoint;
@@ -750,7 +749,7 @@ namespace CameraController
                 switch (switchInquiry)
                 {
                     case "On":                        
-                        changeCmd = "010000070000000081010b000002ff";//On AutoFraming cmd
+                        changeCmd = "010000070000000081010b040202ff";//On AutoFraming cmd
                         break;
                     case "Off":                       
                         changeCmd = "010000070000000081010b040203ff";//Off AutoFraming cmd

@@ -9,9 +9,8 @@ namespace CameraController
         public Policy()
         {
             InitializeComponent();
-            // The path is built from the current directory, not the executable's folder, so
-            // starting the app from elsewhere makes LoadFile fail.
-            string imagePath = Path.Combine(Directory.GetCurrentDirectory(), "UserExperienceillustrate", "User Experience -EnglishForApp(final).rtf");
+            // The notice ships in the executable's folder, wherever the app was started from.
+            string imagePath = Path.Combine(Application.StartupPath, "UserExperienceillustrate", "User Experience -EnglishForApp(final).rtf");
             richTextBox1.LoadFile(imagePath, RichTextBoxStreamType.RichText);
 
         }

@@ -67,7 +67,6 @@ namespace CameraController
                 case "VC-TA50":
                 case "VC-A71P":
                 case "VC-A61P":
-                case "VC-A61PN":
                 case "VC-BC701P":
                 case "VC-BC601P":
                 case "VC-BC301P":
@@ -137,11 +136,10 @@ namespace CameraController
             // Single quotes are doubled so a model or IP containing an apostrophe stays inside the
             // SQL literal, and a null becomes an empty string.
             var dt = SQLite.GetDataTable(SQLite.dbPath_deviceList, "select streamType from " + SQLite.tableName_deviceList + " where model = '" + (model ?? "").Replace("'", "''") + "' and ip = '" + (ip ?? "").Replace("'", "''") + "'");
-            // A matching row must exist; with none, Rows[0] throws and the exception leaves
-            // SetReboot uncaught. With duplicates, the first row wins.
-            DataRow dr = dt.Rows[0];
+            // With no matching row the stream type is empty; with duplicates, the first row wins.
+            DataRow dr = dt.Rows.Count > 0 ? dt.Rows[0] : null;
             //取得connectType
-            string connectType = dr["streamType"].ToString();
+            string connectType = dr?["streamType"].ToString() ?? "";
             switch (model)
             {
                 case "VC-A51PN":
@@ -186,7 +184,7 @@ namespace CameraController
             try
             {
                 //Create UDP client
-                UdpClient URremote = new UdpClient();
+                using UdpClient URremote = new UdpClient();
                 // Connect on UDP only fixes the default remote end, so no packet is sent and an
                 // unreachable camera does not fail here.
                 URremote.Connect(ip, 52381);
@@ -267,9 +265,9 @@ namespace CameraController
             CookieContainer cookieContainer = new CookieContainer();
             // Every cookie added to the container below is sent with the POST.
             HttpClientHandler handler = new HttpClientHandler() { CookieContainer = cookieContainer, UseCookies = true };
-            HttpClient client = new HttpClient(handler);
+            using HttpClient client = new HttpClient(handler);
 
-            var byteArray = Encoding.ASCII.GetBytes("admin:9999");
+            var byteArray = Encoding.ASCII.GetBytes(username + ":" + password);
             //驗證權限
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(byteArray));
 
@@ -284,8 +282,8 @@ namespace CameraController
 
             JsonObject RequestObject = new JsonObject();
             RequestObject.Add("cmd", "rebootcamera");
-            RequestObject.Add("username", "admin");
-            RequestObject.Add("password", "9999");
+            RequestObject.Add("username", username);
+            RequestObject.Add("password", password);
             RequestObject.Add("uuid", "72be198e-4229-4343-9fe3-fb9c053035f4");
             RequestObject.Add("value", "0");
             

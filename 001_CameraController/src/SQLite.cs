@@ -103,7 +103,15 @@ namespace CameraController
                         {
                             if (!CheckColumnExist(DB, tableName_deviceList, column.Key))
                             {
-                                DB.Execute("ALTER TABLE " + tableName_deviceList + " ADD " + column.Key + " " + column.Value, null);
+                                // A column SQLite cannot add leaves the other steps to run.
+                                try
+                                {
+                                    DB.Execute("ALTER TABLE " + tableName_deviceList + " ADD " + column.Key + " " + column.Value, null);
+                                }
+                                catch (Exception ex)
+                                {
+                                    Console.WriteLine("SQL ERROR:" + ex.Message);
+                                }
                             }
                         }
                         DB.Execute("DELETE FROM deviceList WHERE MAC NOT IN (SELECT DISTINCT MAC FROM " + tableName_Belongs + ")", null);
@@ -293,9 +301,9 @@ namespace CameraController
             DataTable dtResult = new DataTable();
 
             //建立連線
-            SQLiteConnection conn = OpenConn(Database);
+            using SQLiteConnection conn = OpenConn(Database);
 
-            SQLiteDataAdapter dap = new SQLiteDataAdapter(SQLiteString, conn);
+            using SQLiteDataAdapter dap = new SQLiteDataAdapter(SQLiteString, conn);
             DataSet ds = new DataSet();
             ds.Clear();
             dap.Fill(ds);

@@ -203,10 +203,10 @@ namespace CameraController
                             continue;
                         }
 
+                        vlc.BackgroundImage = CameraController.Properties.Resources.Connecting;
                         ThreadPool.QueueUserWorkItem(_ =>
                         {
                             vlcControl_Mute(vlc);
-                            vlc.BackgroundImage = CameraController.Properties.Resources.Connecting;
                             // vlc_Lock is shared by all tiles of this form, so Play and Stop calls
                             // run one at a time.
                             lock (vlc_Lock)
@@ -301,7 +301,6 @@ namespace CameraController
 
             control.Audio.Volume = 0;
             control.Audio.IsMute = true;
-            control.Audio.ToggleMute();
         }
 
         internal static void VLC_Clear(VlcControl vc)
@@ -390,42 +389,45 @@ namespace CameraController
         {
             foreach (VlcControl vc in tableLayoutPanel1.Controls)
             {
-
-                if (vc.Tag != null)
+                // The tile's details are taken once: a page change may clear or replace the Tag
+                // while this runs, and the pool item below then leaves the tile alone.
+                VlcDetails details = vc.Tag as VlcDetails;
+                if (details != null)
                 {
                     // Only tiles that are neither "not support" nor ON are polled. A tile leaves
                     // this set once its retry has finished Play and set status to ON.
-                    if ((vc.Tag as VlcDetails).RTSP_Address == "not support" || (vc.Tag as VlcDetails).status == "ON") continue;
+                    if (details.RTSP_Address == "not support" || details.status == "ON") continue;
 
-                    string status = Power.GetStatus((vc.Tag as VlcDetails).IP);
+                    string status = Power.GetStatus(details.IP);
 
                     if (status == "ON")
                     {
-                        (vc.Tag as VlcDetails).Reconnect_Times++;
+                        details.Reconnect_Times++;
 
-                        Trace.WriteLine(string.Format("[IP]: {0}, [Reconnect_Times]: {1}", (vc.Tag as VlcDetails).IP, (vc.Tag as VlcDetails).Reconnect_Times));
+                        Trace.WriteLine(string.Format("[IP]: {0}, [Reconnect_Times]: {1}", details.IP, details.Reconnect_Times));
 
                         // Reconnect_Times grows each time the camera answers ON while the tile is
                         // not ON. On the fourth such answer the tile becomes "not support" and is
                         // never polled again.
-                        if ((vc.Tag as VlcDetails).Reconnect_Times > 3)
+                        if (details.Reconnect_Times > 3)
                         {
                             vc.BackgroundImage = CameraController.Properties.Resources.LiveStreamUnavailable;
-                            (vc.Tag as VlcDetails).RTSP_Address = "not support";
+                            details.RTSP_Address = "not support";
                             continue;
                         }
 
 
                         ThreadPool.QueueUserWorkItem(_ =>
                         {
+                            if (vc.Tag != details) return;
                             vc.BackgroundImage = CameraController.Properties.Resources.Connecting;
 
                             lock (vlc_Lock)
                             {
-                                vc.Play((vc.Tag as VlcDetails).RTSP_Address,
+                                vc.Play(details.RTSP_Address,
                                     new string[] { ":network-caching=100" });
                             }
-                            (vc.Tag as VlcDetails).status = status;
+                            details.status = status;
                         });
                     }
                 }
@@ -439,17 +441,21 @@ namespace CameraController
         {
             VlcControl vc = sender as VlcControl;
 
-            if (vc.Tag != null)
+            // The details are taken now: VLC_Clear may clear the Tag, or a page change replace it,
+            // before the pool runs this, and then the tile is left alone.
+            VlcDetails details = vc.Tag as VlcDetails;
+            if (details != null)
             {
                 ThreadPool.QueueUserWorkItem(_ =>
                 {
+                    if (vc.Tag != details) return;
                     lock (vlc_Lock)
                     {
                         vc.Stop();
                     }
 
                     vc.BackgroundImage = CameraController.Properties.Resources.Connecting;
-                    (vc.Tag as VlcDetails).status = "Off-Line";
+                    details.status = "Off-Line";
                 });
             }
         }

@@ -75,10 +75,10 @@ namespace CameraController
                     vlc.BackgroundImage = Properties.Resources.CameraOff;
                     continue;
                 }
+                vlc.BackgroundImage = Properties.Resources.Connecting;
                 ThreadPool.QueueUserWorkItem(_ =>
                 {
                     SixteenView.vlcControl_Mute(vlc);
-                    vlc.BackgroundImage = Properties.Resources.Connecting;
                     lock (vlc_Lock)
                     {
                         vlc.Play(details.RTSP_Address, new string[] { ":network-caching=100" });
@@ -161,6 +161,8 @@ namespace CameraController
                 }
                 ThreadPool.QueueUserWorkItem(_ =>
                 {
+                    // A page change may have given the tile another device meanwhile.
+                    if (vc.Tag != details) return;
                     vc.BackgroundImage = Properties.Resources.Connecting;
                     lock (vlc_Lock)
                     {
@@ -181,6 +183,7 @@ namespace CameraController
             if (details == null) return;
             ThreadPool.QueueUserWorkItem(_ =>
             {
+                if (vc.Tag != details) return;
                 lock (vlc_Lock)
                 {
                     vc.Stop();

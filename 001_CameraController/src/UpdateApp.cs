@@ -11,8 +11,8 @@ namespace CameraController
 {
     class UpdateApp
     {
-        private string filePath = Path.Combine(Directory.GetCurrentDirectory(), "Release.zip");
-        private string destPath = Directory.GetCurrentDirectory();
+        private string filePath = Path.Combine(Application.StartupPath, "Release.zip");
+        private string destPath = Application.StartupPath;
 
         public UpdateApp()
         {
@@ -67,6 +67,8 @@ namespace CameraController
             }
 
             MessageBox.Show("解壓縮中，請稍後");
+            // A folder left by an interrupted update would make the extraction fail.
+            if (Directory.Exists(Path.Combine(destPath, "Release"))) Directory.Delete(Path.Combine(destPath, "Release"), true);
             ZipFile.ExtractToDirectory(filePath, destPath);
             File.Delete(filePath);
 
@@ -82,9 +84,12 @@ namespace CameraController
                 string destSubDirPath = Path.Combine(destPath, subDirectory.Name);
                 Directory.CreateDirectory(destSubDirPath);
 
-                foreach (FileInfo file in subDirectory.GetFiles())
+                // Files at every depth keep their place below the folder.
+                foreach (FileInfo file in subDirectory.GetFiles("*", SearchOption.AllDirectories))
                 {
-                    File.Copy(file.FullName, Path.Combine(destSubDirPath, file.Name), true);
+                    string destFilePath = Path.Combine(destSubDirPath, file.FullName.Substring(subDirectory.FullName.Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(destFilePath));
+                    File.Copy(file.FullName, destFilePath, true);
                 }
             }
 

@@ -12,7 +12,7 @@ namespace CameraController
             int maxWidth = 0;
             // The Graphics object is only needed for measuring; an empty Items list leaves
             // maxWidth at zero.
-            var temp = myCombo.CreateGraphics();
+            using var temp = myCombo.CreateGraphics();
 
             foreach (var obj in myCombo.Items)
             {

@@ -109,18 +109,18 @@ namespace CameraController
             catch (Exception ex)
             {
                 WriteLog.Write("Get Device Name Error: " + ip + ", Message: " + ex.Message);
-                // This retry sends the part-one query, not the part-two query. If part two fails,
-                // GetDeviceName then compares or appends a part-one style result.
-                return GetDeviceName_Retry(ip);
+                // The retry asks for part two again and reads its 4 characters.
+                return GetDeviceName_Retry(ip, "010000050000000081097EDEFF", 4);
             }
         }
 
         /// <summary>
-        /// Get device name (retry with port 39749 variant).
+        /// Get device name (retry with port 39749 variant): part one, or the part that hex asks
+        /// for, whose characters sit just before the reply's final byte.
         /// </summary>
         /// <param name="ip"></param>
         /// <returns></returns>
-        public static string GetDeviceName_Retry(string ip)
+        public static string GetDeviceName_Retry(string ip, string hex = "010000050000000081097ECEFF", int length = 12)
         {
             try
             {
@@ -131,8 +131,6 @@ namespace CameraController
                     IPAddress ipAddr = IPAddress.Parse(ip);
                     var remoteEP = new IPEndPoint(ipAddr, 52381);
                     var receiveEP = new IPEndPoint(ipAddr, 39749);
-
-                    var hex = "010000050000000081097ECEFF";
 
                     byte[] msg1 = Enumerable.Range(0, hex.Length)
                                          .Where(x => x % 2 == 0)
@@ -145,7 +143,7 @@ namespace CameraController
                     byte[] msg2 = client.Receive(ref receiveEP);
 
                     var ch = '\0'.ToString();
-                    var s = Encoding.ASCII.GetString(msg2, msg2.Length - 13, 12).Replace(ch, "");
+                    var s = Encoding.ASCII.GetString(msg2, msg2.Length - 1 - length, length).Replace(ch, "");
 
                     return s;
                 }
@@ -174,10 +172,9 @@ namespace CameraController
                 return;
             }
 
-            // The length byte counts the name characters plus 4. For example, "CAM1" gives 8,
-            // formatted as "08".
-            var len = deviceName.Length + 4; //01 00 00 10 00 00 00 00 81 01 CE FF + Len
-            // strHexLen is computed but never appended to the packet sent below.
+            // The length byte counts the payload: 81 01 CE, the 16-byte name field and FF, so 20,
+            // formatted as "14".
+            var len = 16 + 4; //01 00 00 14 00 00 00 00 81 01 CE + name + FF
             string strHexLen = len.ToString("X2").ToUpper();
 
             // Each character becomes its code as two hex digits. Codes above 0xFF produce more
@@ -202,7 +199,7 @@ namespace CameraController
                     // so the caller cannot learn whether the camera accepted the name.
                     client.Connect(ip, 52381);
 
-                    var hex = "01000010000000008101CE" + str;
+                    var hex = "010000" + strHexLen + "000000008101CE" + str;
                     byte[] msg = Enumerable.Range(0, hex.Length)
                                          .Where(x => x % 2 == 0)
                                          .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
@@ -239,9 +236,7 @@ namespace CameraController
         {
             try
             {
-                // This client is not wrapped in a using block, so its socket stays open until it
-                // is finalized.
-                var udpClient = new System.Net.Sockets.UdpClient();
+                using var udpClient = new System.Net.Sockets.UdpClient();
                 udpClient.Connect(ip, 52381);
                 udpClient.Client.ReceiveTimeout = UDP_Timeout;
 
@@ -280,7 +275,7 @@ namespace CameraController
         {
             try
             {
-                var udpClient = new System.Net.Sockets.UdpClient();
+                using var udpClient = new System.Net.Sockets.UdpClient();
                 udpClient.Client.ReceiveTimeout = UDP_Timeout;
 
                 IPAddress ipAddr = IPAddress.Parse(ip);
@@ -317,7 +312,7 @@ namespace CameraController
         {
             try
             {
-                var udpClient = new System.Net.Sockets.UdpClient();
+                using var udpClient = new System.Net.Sockets.UdpClient();
                 udpClient.Connect(ip, 52381);
                 udpClient.Client.ReceiveTimeout = UDP_Timeout;
 
@@ -354,7 +349,7 @@ namespace CameraController
         {
             try
             {
-                var udpClient = new System.Net.Sockets.UdpClient();
+                using var udpClient = new System.Net.Sockets.UdpClient();
                 udpClient.Client.ReceiveTimeout = UDP_Timeout;
 
                 IPAddress ipAddr = IPAddress.Parse(ip);

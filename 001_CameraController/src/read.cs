@@ -17,8 +17,8 @@ namespace CameraController
         public static DataTable Open(string filePath, bool hascolumn = false)
         {
             DataTable dt = new DataTable();
-            FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-            StreamReader sr = new System.IO.StreamReader(fs, Encoding.UTF8);
+            using FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+            using StreamReader sr = new System.IO.StreamReader(fs, Encoding.UTF8);
             string line = "";
             string[] aryLine;
             int columnCount = 0;

@@ -1,15 +1,16 @@
 // Stand-in PTZ camera, a device that cannot be had here. One runs per host (see stubs/cameras):
-//   VISCA over IP, UDP 52381: answers inquiries with header + 90 50 .. FF and keeps the state the
-//     commands set: power, pan/tilt/zoom/focus moves (as positions that change while a move runs,
-//     read back with the standard position inquiries 81 09 06 12, 81 09 04 47, 81 09 04 48),
-//     AF/MF, tracking, track mode, sensitivities, auto framing, presets, device name. As on such
-//     cameras, recalling preset 80 starts tracking and 81 stops it; framing correction re-centres
-//     pan/tilt; 81 01 04 3F 03 00 FF is a factory reset and 81 01 7E 74 FF a reboot.
+//   VISCA over IP, UDP 52381: takes datagrams whose header gives the payload's length, answers
+//     inquiries with header + 90 50 .. FF and keeps the state the commands set: power,
+//     pan/tilt/zoom/focus moves (as positions that change while a move runs, read back with the
+//     standard position inquiries 81 09 06 12, 81 09 04 47, 81 09 04 48), AF/MF, tracking, track
+//     mode, sensitivities, auto framing, presets, device name. As on such cameras, recalling
+//     preset 80 starts tracking and 81 stops it; framing correction re-centres pan/tilt;
+//     81 01 04 3F 03 00 FF is a factory reset and 81 01 7E 74 FF a reboot.
 //   ONVIF device service, SOAP 1.2 over HTTP 8080 at /onvif/device_service: GetDeviceInformation,
 //     GetScopes, GetHostname, SetHostname, SystemReboot, SetSystemFactoryDefault (no Digest check).
 //     A reboot leaves the camera silent for RebootSeconds. "/" on 8080 and 80 is its web page.
-//   WS-Discovery, UDP 3702 on 239.255.255.250: answers a Probe with a ProbeMatch whose XAddrs is
-//     http://<its address>:8080/onvif/device_service.
+//   WS-Discovery, UDP 3702 on 239.255.255.250: answers a Probe with a ProbeMatch whose XAddrs list
+//     the device service on both ports, http://<its address>:8080/onvif/device_service first.
 // Arguments: --model M --name N [--project P] [--usb] (--usb: VISCA only, for a USB camera).
 using System;
 using System.Collections.Generic;
@@ -102,7 +103,8 @@ class StandInCamera
             {
                 var from = new IPEndPoint(IPAddress.Any, 0);
                 byte[] datagram = socket.Receive(ref from);
-                if (datagram.Length < 9 || Silent) continue;
+                // The header's payload length must match what follows it, or the camera drops it.
+                if (datagram.Length < 9 || (datagram[2] << 8 | datagram[3]) != datagram.Length - 8 || Silent) continue;
                 byte[] reply;
                 lock (state)
                 {
@@ -332,7 +334,7 @@ class StandInCamera
                     new XElement(Addressing + "EndpointReference", new XElement(Addressing + "Address", "urn:uuid:" + serial)),
                     new XElement(WsDiscovery + "Types", new XAttribute(XNamespace.Xmlns + "dn", "http://www.onvif.org/ver10/network/wsdl"), "dn:NetworkVideoTransmitter"),
                     new XElement(WsDiscovery + "Scopes", "onvif://www.onvif.org/name/" + Uri.EscapeDataString(name) + " onvif://www.onvif.org/hardware/" + model),
-                    new XElement(WsDiscovery + "XAddrs", "http://" + address + ":8080/onvif/device_service"),
+                    new XElement(WsDiscovery + "XAddrs", "http://" + address + ":8080/onvif/device_service http://" + address + "/onvif/device_service"),
                     new XElement(WsDiscovery + "MetadataVersion", "1")))))).ToString(SaveOptions.DisableFormatting);
             byte[] bytes = Encoding.UTF8.GetBytes(match);
             socket.Send(bytes, bytes.Length, from);

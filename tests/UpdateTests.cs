@@ -30,7 +30,12 @@ namespace CameraController.Tests
                 "Velvito Electronics\tCamCtrl-Win-MAR\t" + version + "\thttp://127.0.0.1:1/setup.exe\tVersion " + version + "\\n- Fixes\n");
         }
 
-        static T OpenForm<T>() where T : Form => Application.OpenForms.OfType<T>().FirstOrDefault();
+        /// <summary>The open form of type T, or null; null too while the dialog's own thread is changing the list.</summary>
+        static T OpenForm<T>() where T : Form
+        {
+            try { return Application.OpenForms.OfType<T>().FirstOrDefault(); }
+            catch (InvalidOperationException) { return null; }
+        }
 
         [Fact]
         public void CheckVersionAnswersNewerSameAndEmpty()

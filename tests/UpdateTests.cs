@@ -180,6 +180,32 @@ namespace CameraController.Tests
             Assert.Equal("Download successful.|Done", Download("http://127.0.0.1:" + port + "/setup"));
             Assert.Equal(new byte[] { 1, 2, 3, 4 }, File.ReadAllBytes(Path.Combine(folder, "Camera Controller Setup.EXE")));
             Assert.Equal("Software download failed.|Done", Download("not a link"));
+
+            // Cancel stops a download under way, and its notice stays.
+            UI.Dialogs(() => updater = new CameraControllerUpdater.UpdateApp("http://127.0.0.1:" + port + "/setup", new MessageForm()));
+            ManualResetEvent sent = new ManualResetEvent(false), release = new ManualResetEvent(false);
+            Task.Run(() =>
+            {
+                HttpListenerContext context = server.GetContext();
+                context.Response.ContentLength64 = 8;
+                context.Response.OutputStream.Write(new byte[4], 0, 4);
+                context.Response.OutputStream.Flush();
+                sent.Set();
+                release.WaitOne(10000);
+                try { context.Response.OutputStream.Write(new byte[4], 0, 4); context.Response.Close(); } catch (Exception) { }
+            });
+            MessageForm cancelled = new MessageForm();
+            cancelled.Show();
+            UI.Set(updater, "messageForm", cancelled);
+            Task download = (Task)UI.Call(updater, "DownloadFileAsync", folder);
+            Assert.True(sent.WaitOne(5000));
+            cancelled.CancelBtn.PerformClick();
+            release.Set();
+            Assert.True(UI.WaitFor(() => download.IsCompleted, 10000));
+            UI.Pump(1000);
+            Assert.Equal("Download cancel.|Done", cancelled.label1.Text + "|" + cancelled.CancelBtn.Text);
+            Assert.False(File.Exists(Path.Combine(folder, "Camera Controller Setup.EXE")) && new FileInfo(Path.Combine(folder, "Camera Controller Setup.EXE")).Length == 8);
+            cancelled.Close();
             server.Stop();
         }
     }

@@ -21,6 +21,7 @@ namespace CameraControllerUpdater
         private string Download_Fail = "Software download failed.";
 
         CancellationTokenSource taskCanceled = new CancellationTokenSource();
+        Action<object, EventArgs> a, b;
 
         string filePath = "";
         string destPath = Directory.GetCurrentDirectory();
@@ -74,7 +75,9 @@ namespace CameraControllerUpdater
             {
                 bool response = File.Exists(path + "/" + Software_Name);
 
-                Information_Notice(Download_Fail,Close, true, false);
+                // A download the user cancelled keeps its cancel notice.
+                if (messageForm.label1.Text != Cancel_Download)
+                    Information_Notice(Download_Fail,Close, true, false);
             }
 
         }
@@ -82,6 +85,8 @@ namespace CameraControllerUpdater
         private Task<bool> Download(string path)
         {
             WebClient wc = new WebClient();
+            // Cancelling the token stops the transfer under way.
+            taskCanceled.Token.Register(wc.CancelAsync);
 
             TaskCompletionSource<bool> tcs = new TaskCompletionSource<bool>();
 
@@ -90,7 +95,7 @@ namespace CameraControllerUpdater
                 try
                 {
 
-                    wc.DownloadFile(new Uri(url), path + "/" + Software_Name);
+                    wc.DownloadFileTaskAsync(new Uri(url), path + "/" + Software_Name).Wait();
                     tcs.TrySetResult(true);
                 }
                 catch (Exception)
@@ -157,13 +162,15 @@ namespace CameraControllerUpdater
 
             messageForm.pictureBox1.Visible = picture_Visible;
 
-            Action<object, EventArgs> a = (x, y) =>
+            // The handlers are kept, so the same ones come off the button again.
+            a ??= (x, y) =>
             {
                 messageForm.Close();
             };
 
-            Action<object, EventArgs> b = (x, y) =>
+            b ??= (x, y) =>
             {
+                taskCanceled.Cancel();
                 Information_Notice(Cancel_Download, "Done", true, false);
 
             };

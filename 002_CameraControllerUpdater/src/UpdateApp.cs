@@ -21,7 +21,7 @@ namespace CameraControllerUpdater
         private string Download_Fail = "Software download failed.";
 
         CancellationTokenSource taskCanceled = new CancellationTokenSource();
-        Action<object, EventArgs> a, b;
+        Action<object, EventArgs> closeForm, cancelDownload;
 
         string filePath = "";
         string destPath = Directory.GetCurrentDirectory();
@@ -44,7 +44,7 @@ namespace CameraControllerUpdater
 
             execute(folderBrowserDialog.SelectedPath);
         }
-        private void Change_Leaguage_Pack(string leaguage)
+        private void Change_Language_Pack(string language)
         {
         }
 
@@ -73,8 +73,6 @@ namespace CameraControllerUpdater
             }
             catch (Exception)
             {
-                bool response = File.Exists(path + "/" + Software_Name);
-
                 // A download the user cancelled keeps its cancel notice.
                 if (messageForm.label1.Text != Cancel_Download)
                     Information_Notice(Download_Fail,Close, true, false);
@@ -163,28 +161,28 @@ namespace CameraControllerUpdater
             messageForm.pictureBox1.Visible = picture_Visible;
 
             // The handlers are kept, so the same ones come off the button again.
-            a ??= (x, y) =>
+            closeForm ??= (x, y) =>
             {
                 messageForm.Close();
             };
 
-            b ??= (x, y) =>
+            cancelDownload ??= (x, y) =>
             {
                 taskCanceled.Cancel();
-                Information_Notice(Cancel_Download, "Done", true, false);
+                Information_Notice(Cancel_Download, Close, true, false);
 
             };
 
             if (close_Button_Text == Close)
             {
 
-                messageForm.CancelBtn.Click -= b.Invoke;
-                messageForm.CancelBtn.Click += a.Invoke;
+                messageForm.CancelBtn.Click -= cancelDownload.Invoke;
+                messageForm.CancelBtn.Click += closeForm.Invoke;
             }
             else
             {
-                messageForm.CancelBtn.Click -= a.Invoke;
-                messageForm.CancelBtn.Click += b.Invoke;
+                messageForm.CancelBtn.Click -= closeForm.Invoke;
+                messageForm.CancelBtn.Click += cancelDownload.Invoke;
             }
 
         }

@@ -21,8 +21,8 @@ namespace CameraController
         /// <returns></returns>
         public static string GetDeviceName(string ip)
         {
-            string partOne = GetDeviceName1(ip);
-            string partTwo = GetDeviceName2(ip);
+            string partOne = GetDeviceName_Part1(ip);
+            string partTwo = GetDeviceName_Part2(ip);
 
             // A first part shorter than 12 characters is taken as the whole name, and part two is
             // dropped. Failed reads return "" from the retry path, so an empty first part also
@@ -35,7 +35,7 @@ namespace CameraController
             return partOne + partTwo;
         }
 
-        private static string GetDeviceName1(string ip)
+        private static string GetDeviceName_Part1(string ip)
         {
             try
             {
@@ -48,21 +48,19 @@ namespace CameraController
 
                     var hex = "010000050000000081097ECEFF";
 
-                    byte[] msg1 = Enumerable.Range(0, hex.Length)
+                    byte[] request = Enumerable.Range(0, hex.Length)
                                          .Where(x => x % 2 == 0)
                                          .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
                                          .ToArray();
-                    client.Send(msg1, msg1.Length);
+                    client.Send(request, request.Length);
 
-                    byte[] msg2 = client.Receive(ref remoteEP);
+                    byte[] reply = client.Receive(ref remoteEP);
 
-                    var ch = '\0'.ToString();
+                    var nul = '\0'.ToString();
                     // Takes the 12 bytes that sit just before the final byte of the reply and
                     // strips NUL padding. A reply shorter than 13 bytes throws, and the catch then
                     // falls through to the retry path.
-                    var s = Encoding.ASCII.GetString(msg2, msg2.Length - 13, 12).Replace(ch, "");
-
-                    return s;
+                    return Encoding.ASCII.GetString(reply, reply.Length - 13, 12).Replace(nul, "");
                 }
             }
             catch (Exception ex)
@@ -77,7 +75,7 @@ namespace CameraController
         /// </summary>
         /// <param name="ip"></param>
         /// <returns></returns>
-        private static string GetDeviceName2(string ip)
+        private static string GetDeviceName_Part2(string ip)
         {
             try
             {
@@ -90,20 +88,18 @@ namespace CameraController
 
                     var hex = "010000050000000081097EDEFF";
 
-                    byte[] msg1 = Enumerable.Range(0, hex.Length)
+                    byte[] request = Enumerable.Range(0, hex.Length)
                                          .Where(x => x % 2 == 0)
                                          .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
                                          .ToArray();
-                    client.Send(msg1, msg1.Length);
+                    client.Send(request, request.Length);
 
-                    byte[] msg2 = client.Receive(ref remoteEP);
+                    byte[] reply = client.Receive(ref remoteEP);
 
-                    var ch = '\0'.ToString();
+                    var nul = '\0'.ToString();
                     // Part two is read from a fixed offset instead: 4 bytes starting at byte 10. A
                     // reply shorter than 14 bytes throws and goes to the retry path.
-                    var s = Encoding.ASCII.GetString(msg2, 10, 4).Replace(ch, "");
-
-                    return s;
+                    return Encoding.ASCII.GetString(reply, 10, 4).Replace(nul, "");
                 }
             }
             catch (Exception ex)
@@ -132,20 +128,18 @@ namespace CameraController
                     var remoteEP = new IPEndPoint(ipAddr, 52381);
                     var receiveEP = new IPEndPoint(ipAddr, 39749);
 
-                    byte[] msg1 = Enumerable.Range(0, hex.Length)
+                    byte[] request = Enumerable.Range(0, hex.Length)
                                          .Where(x => x % 2 == 0)
                                          .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
                                          .ToArray();
-                    client.Send(msg1, msg1.Length, remoteEP);
+                    client.Send(request, request.Length, remoteEP);
 
                     // The reply is expected from the camera on port 39749, while the query goes to
                     // 52381. Receive overwrites receiveEP with the actual sender.
-                    byte[] msg2 = client.Receive(ref receiveEP);
+                    byte[] reply = client.Receive(ref receiveEP);
 
-                    var ch = '\0'.ToString();
-                    var s = Encoding.ASCII.GetString(msg2, msg2.Length - 1 - length, length).Replace(ch, "");
-
-                    return s;
+                    var nul = '\0'.ToString();
+                    return Encoding.ASCII.GetString(reply, reply.Length - 1 - length, length).Replace(nul, "");
                 }
             }
             catch (Exception ex)
@@ -179,7 +173,7 @@ namespace CameraController
 
             // Each character becomes its code as two hex digits. Codes above 0xFF produce more
             // digits, which shifts the padding count and the packet layout.
-            string str = string.Concat(((IEnumerable<char>)deviceName).Select(c => Convert.ToInt32(c).ToString("X2").ToUpper()));
+            string str = string.Concat(deviceName.Select(c => Convert.ToInt32(c).ToString("X2").ToUpper()));
 
             // Pads with 00 bytes until the name field is 16 bytes. For example, a 4-character name
             // gets 12 pad bytes.
@@ -244,19 +238,18 @@ namespace CameraController
 
                 var hex = "01000006000000008109700000FF";
 
-                byte[] msg1 = Enumerable.Range(0, hex.Length)
+                byte[] request = Enumerable.Range(0, hex.Length)
                                      .Where(x => x % 2 == 0)
                                      .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
                                      .ToArray();
 
-                udpClient.Send(msg1, msg1.Length);
-                byte[] msg2 = udpClient.Receive(ref remoteEP);
+                udpClient.Send(request, request.Length);
+                byte[] reply = udpClient.Receive(ref remoteEP);
 
-                var ch = '\0'.ToString();
+                var nul = '\0'.ToString();
                 // Same trailing 12-byte slice as the nickname part-one read, with NUL padding
                 // removed.
-                var s = Encoding.ASCII.GetString(msg2, msg2.Length - 13, 12).Replace(ch, "");
-                return s;
+                return Encoding.ASCII.GetString(reply, reply.Length - 13, 12).Replace(nul, "");
             }
             catch (Exception)
             {
@@ -284,17 +277,16 @@ namespace CameraController
 
                 var hex = "01000006000000008109700000FF";
 
-                byte[] msg1 = Enumerable.Range(0, hex.Length)
+                byte[] request = Enumerable.Range(0, hex.Length)
                                      .Where(x => x % 2 == 0)
                                      .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
                                      .ToArray();
 
-                udpClient.Send(msg1, msg1.Length, remoteEP);
-                byte[] msg2 = udpClient.Receive(ref receiveEP);
+                udpClient.Send(request, request.Length, remoteEP);
+                byte[] reply = udpClient.Receive(ref receiveEP);
 
-                var ch = '\0'.ToString();
-                var s = Encoding.ASCII.GetString(msg2, msg2.Length - 13, 12).Replace(ch, "");
-                return s;
+                var nul = '\0'.ToString();
+                return Encoding.ASCII.GetString(reply, reply.Length - 13, 12).Replace(nul, "");
             }
             catch (Exception ex)
             {
@@ -322,17 +314,16 @@ namespace CameraController
                 // second half of the project name.
                 var hex = "01000006000000008109700001FF";
 
-                byte[] msg1 = Enumerable.Range(0, hex.Length)
+                byte[] request = Enumerable.Range(0, hex.Length)
                                      .Where(x => x % 2 == 0)
                                      .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
                                      .ToArray();
 
-                udpClient.Send(msg1, msg1.Length);
-                byte[] msg2 = udpClient.Receive(ref remoteEP);
+                udpClient.Send(request, request.Length);
+                byte[] reply = udpClient.Receive(ref remoteEP);
 
-                var ch = '\0'.ToString();
-                var s = Encoding.ASCII.GetString(msg2, msg2.Length - 13, 12).Replace(ch, "");
-                return s;
+                var nul = '\0'.ToString();
+                return Encoding.ASCII.GetString(reply, reply.Length - 13, 12).Replace(nul, "");
             }
             catch (Exception)
             {
@@ -358,17 +349,16 @@ namespace CameraController
 
                 var hex = "01000006000000008109700001FF";
 
-                byte[] msg1 = Enumerable.Range(0, hex.Length)
+                byte[] request = Enumerable.Range(0, hex.Length)
                                      .Where(x => x % 2 == 0)
                                      .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
                                      .ToArray();
 
-                udpClient.Send(msg1, msg1.Length, remoteEP);
-                byte[] msg2 = udpClient.Receive(ref receiveEP);
+                udpClient.Send(request, request.Length, remoteEP);
+                byte[] reply = udpClient.Receive(ref receiveEP);
 
-                var ch = '\0'.ToString();
-                var s = Encoding.ASCII.GetString(msg2, msg2.Length - 13, 12).Replace(ch, "");
-                return s;
+                var nul = '\0'.ToString();
+                return Encoding.ASCII.GetString(reply, reply.Length - 13, 12).Replace(nul, "");
             }
             catch (Exception ex)
             {

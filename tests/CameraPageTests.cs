@@ -95,7 +95,7 @@ namespace CameraController.Tests
             page.AFMFBtn.PerformClick();
             Assert.True(UI.WaitFor(() => page.AFMF_Status == "Manual" && page.NearBtn.Enabled));
             Assert.Equal(0x03, Cameras.FocusMode(camera1));
-            Press(page, "NearBtn", "FocnsBtn_MouseDown", "FocusBtn_MouseUp");
+            Press(page, "NearBtn", "FocusBtn_MouseDown", "FocusBtn_MouseUp");
             Assert.True(Cameras.Focus(camera1) > 0);
             App.End(main);
         }

@@ -412,15 +412,15 @@ namespace CameraController
             this.ZoomWideBtn.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ZoomBtn_MouseUp);
             SetupButton(this.NearBtn, "NearBtn", "Near", global::CameraController.Properties.Resources.btn_camera_focus_add_n_property_in__status_normal, 892, 76, 36, 36, 31);
             this.NearBtn.EnabledChanged += new System.EventHandler(this.PTZFBtn_EnabledChanged);
-            this.NearBtn.MouseDown += new System.Windows.Forms.MouseEventHandler(this.FocnsBtn_MouseDown);
-            this.NearBtn.MouseEnter += new System.EventHandler(this.FocnsBtn_MouseEnter);
-            this.NearBtn.MouseLeave += new System.EventHandler(this.FocnsBtn_MouseLeave);
+            this.NearBtn.MouseDown += new System.Windows.Forms.MouseEventHandler(this.FocusBtn_MouseDown);
+            this.NearBtn.MouseEnter += new System.EventHandler(this.FocusBtn_MouseEnter);
+            this.NearBtn.MouseLeave += new System.EventHandler(this.FocusBtn_MouseLeave);
             this.NearBtn.MouseUp += new System.Windows.Forms.MouseEventHandler(this.FocusBtn_MouseUp);
             SetupButton(this.FarBtn, "FarBtn", "Far", global::CameraController.Properties.Resources.btn_camera_focus_less_n_property_out__status_normal, 892, 114, 36, 36, 32);
             this.FarBtn.EnabledChanged += new System.EventHandler(this.PTZFBtn_EnabledChanged);
-            this.FarBtn.MouseDown += new System.Windows.Forms.MouseEventHandler(this.FocnsBtn_MouseDown);
-            this.FarBtn.MouseEnter += new System.EventHandler(this.FocnsBtn_MouseEnter);
-            this.FarBtn.MouseLeave += new System.EventHandler(this.FocnsBtn_MouseLeave);
+            this.FarBtn.MouseDown += new System.Windows.Forms.MouseEventHandler(this.FocusBtn_MouseDown);
+            this.FarBtn.MouseEnter += new System.EventHandler(this.FocusBtn_MouseEnter);
+            this.FarBtn.MouseLeave += new System.EventHandler(this.FocusBtn_MouseLeave);
             this.FarBtn.MouseUp += new System.Windows.Forms.MouseEventHandler(this.FocusBtn_MouseUp);
             // 
             // AF / MF, auto tracking, framing correction

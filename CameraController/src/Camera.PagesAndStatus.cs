@@ -94,21 +94,21 @@ namespace CameraController {
         public void GetDeviceStatusTimer_Tick(object sender, EventArgs e) {
             // GetDevice
             if (devicebox.SelectedItem != null) {
-                dynamic seletedinfo = devicebox.SelectedItem;
+                dynamic selectedInfo = devicebox.SelectedItem;
                 // Dispatch is by the runtime type name. Network cameras are queried by IP and
                 // model, USB cameras through usbView. Items of any other type, or no selection,
                 // are not polled on this tick.
-                if (seletedinfo.GetType().Name == "deviceItem") {
+                if (selectedInfo.GetType().Name == "deviceItem") {
                     Trace.WriteLine("SelectedItem Type: deviceItem");
-                    var devinfo = seletedinfo as deviceItem;
+                    var devinfo = selectedInfo as deviceItem;
                     AFMFStatus_Print(devinfo.IP);
                     AutoTrackStatus_Print(devinfo.IP, devinfo.model);
                     TrackModeList_Print(devinfo.IP, devinfo.model);
                     TrackSenseList_Print(devinfo.IP, devinfo.model);
                     FrameSenseList_Print(devinfo.IP, devinfo.model);
-                } else if (seletedinfo.GetType().Name == "UsbDevice") {
+                } else if (selectedInfo.GetType().Name == "UsbDevice") {
                     Trace.WriteLine("SelectedItem Type: UsbDevice");
-                    var devinfo = seletedinfo as UsbDevice;
+                    var devinfo = selectedInfo as UsbDevice;
                     usbView.AFMF_GetStatus(devinfo);
                     usbView.AutoTracking_GetStatus(devinfo);
                     usbView.TrackingMode_GetStatus(devinfo);

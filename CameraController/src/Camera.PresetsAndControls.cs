@@ -46,7 +46,7 @@ namespace CameraController
                     // Only one tile shows the blue border. The previous tile's Paint handler comes
                     // off before this one's goes on, so a border is never drawn twice or left
                     // behind.
-                    SelectedPreset_Camcel();
+                    SelectedPreset_Cancel();
                     SelectedPreset = Preset_Buffer;
                     // 加上Paint事件以繪製邊框
                     SelectedPreset.Paint += new PaintEventHandler(DrawBorder_Event);
@@ -161,7 +161,7 @@ namespace CameraController
                 //Preset號碼沒有越界
                 if (Check == "valid")
                 {
-                    SelectedPreset_Camcel();
+                    SelectedPreset_Cancel();
                     SelectedPreset = Preset_Buffer;
                     // 加上Paint事件以繪製邊框
                     SelectedPreset.Paint += new PaintEventHandler(DrawBorder_Event);
@@ -264,7 +264,7 @@ namespace CameraController
         /// Removes the border handler from the current tile, repaints it and clears the selection.
         /// Calling this with nothing selected does nothing.
         /// </summary>
-        private void SelectedPreset_Camcel()
+        private void SelectedPreset_Cancel()
         {
             if (SelectedPreset != null)
             {
@@ -308,7 +308,7 @@ namespace CameraController
 
             // The selected tile belongs to the old page, so its border is cleared before the new
             // page loads.
-            SelectedPreset_Camcel();
+            SelectedPreset_Cancel();
 
             // The thumbnail folder key depends on the group: the MAC for network devices and
             // friendlyName for USB.
@@ -441,7 +441,7 @@ namespace CameraController
 
             if (SelectedPreset != null)
             {
-                SelectedPreset_Camcel();
+                SelectedPreset_Cancel();
             }
 
             PresetPage.Enabled = false;

@@ -267,7 +267,7 @@ namespace CameraController
         #endregion
 
         #region Focus
-        private void FocnsBtn_MouseEnter(object sender, EventArgs e)
+        private void FocusBtn_MouseEnter(object sender, EventArgs e)
         {
             Button btn = (Button)sender;
             switch (btn.Tag.ToString())
@@ -281,7 +281,7 @@ namespace CameraController
             }
         }
 
-        private void FocnsBtn_MouseLeave(object sender, EventArgs e)
+        private void FocusBtn_MouseLeave(object sender, EventArgs e)
         {
             Button btn = (Button)sender;
             switch (btn.Tag.ToString())
@@ -295,7 +295,7 @@ namespace CameraController
             }
         }
 
-        private void FocnsBtn_MouseDown(object sender, MouseEventArgs e)
+        private void FocusBtn_MouseDown(object sender, MouseEventArgs e)
         {
             Button btn = (Button)sender;
             switch (btn.Tag.ToString())
@@ -478,10 +478,10 @@ namespace CameraController
         {
             if (!string.IsNullOrEmpty(current_IP))
             {
-                string AutoFramSS = "";
+                string trackMode = "";
                 if (TrackModeList.SelectedItem != null)
                 {
-                    AutoFramSS = TrackModeList.SelectedItem.ToString();
+                    trackMode = TrackModeList.SelectedItem.ToString();
 
                 }
 
@@ -500,7 +500,7 @@ namespace CameraController
                 else if (AutoTrackSwitch_Status == "Off")
                 {
                     PTZF.AutoTrackSwitch_Change(current_IP, "On");
-                    if (AutoFramSS == "Auto Framing")
+                    if (trackMode == "Auto Framing")
                         PTZF.AutoFramingSwitch_Change(current_IP, "On");
 
                     SaveLastMemory(current_Mac, "On", "", "", "");

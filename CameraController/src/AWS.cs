@@ -102,7 +102,7 @@ namespace CameraController
             Task.Delay(10000).ContinueWith(task =>
             {
                 // only works if STILL running
-                var cancelTask = tcs.TrySetCanceled();
+                tcs.TrySetCanceled();
             });
             return tcs.Task;
         }

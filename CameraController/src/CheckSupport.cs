@@ -182,7 +182,7 @@ namespace CameraController
         };
 
         /// <summary>
-        /// Get Track mdoe list by project name
+        /// Get Track mode list by project name
         /// </summary>
         /// <param name="ProjectName"></param>
         /// <returns></returns>

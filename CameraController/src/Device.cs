@@ -546,16 +546,16 @@ namespace CameraController
             HeaderCheckBoxClick((CheckBox)sender);
             CheckFunctionValid();
         }
-        private bool reflashing = false;
+        private bool refreshing = false;
         //將select all的框框置於第一欄標題中央
         private void AddSelectAll_DataGridView()
         {
             // Guard against re-entry while the box is being moved.
-            if (reflashing) return;
+            if (refreshing) return;
             // The header cell rectangle is relative to the grid, so the grid's Location is added.
             // Example: grid at (0, 71), header cell at X 0 with width 20 and height 41, box 15x14:
             // X = 0 + 0 + 10 - 7 = 3, Y = 71 + 0 + 20 - 7 = 84.
-            reflashing = true;
+            refreshing = true;
             // Get the position of the header cell in co-ordinates local to the DataGridView
             Rectangle rect = dataGridView1.GetCellDisplayRectangle(0, -1, true);
             // Calculate the x-coordinate of the check box
@@ -564,7 +564,7 @@ namespace CameraController
             int checkBoxY = dataGridView1.Location.Y + rect.Y + rect.Height / 2 - selectAll.Size.Height / 2;
             // Set the location of the check box
             selectAll.Location = new Point(checkBoxX, checkBoxY);
-            reflashing = false;
+            refreshing = false;
         }
         private void HeaderCheckBoxClick(CheckBox headerCheckbox)
         {

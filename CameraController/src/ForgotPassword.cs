@@ -59,25 +59,25 @@ namespace CameraController
                     for (int i = 1; i <= 8; i++)
                     {
                         do { rng.GetBytes(buffer); } while (buffer[0] >= 250);
-                        int temp = buffer[0] % 10;
-                        genPassword += temp.ToString();
+                        int digit = buffer[0] % 10;
+                        genPassword += digit.ToString();
                     }
                 }
 
-                string u = dr["0"].ToString(); //user name
-                string p = dr["3"].ToString(); //password;
-                string t1 = dr["5"].ToString();//group
+                string userName = dr["0"].ToString(); //user name
+                string password = dr["3"].ToString(); //password;
+                string group = dr["5"].ToString();//group
 
 
                 string send_result = C_export.send_mail(Email_Sender, email, Email_title, string.Format(Email_content, genPassword));
                 if (send_result == "OK")
                 {
-                    dr["0"] = u; //user name
+                    dr["0"] = userName; //user name
                     dr["1"] = email; //email address
                     dr["2"] = genPassword; //temp password
-                    dr["3"] = p; //password;
+                    dr["3"] = password; //password;
                     dr["4"] = "";
-                    dr["5"] = t1; //group
+                    dr["5"] = group; //group
                     read.Save(dt, "user/user", false);
                     MessageBox.Show("Password has been sent to your email address.", "Camera Controller");
                 }

@@ -246,9 +246,9 @@ namespace CameraController
             {
                 // The account's row by name: the remember-me path matches no password, and an empty
                 // user file has no rows, so its admin login keeps the role it was given.
-                DataRow row2 = dt.Rows.Count == 0 ? null : dt.Select("[0] = '" + filterName + "'").FirstOrDefault();
+                DataRow accountRow = dt.Rows.Count == 0 ? null : dt.Select("[0] = '" + filterName + "'").FirstOrDefault();
 
-                var role = row2 == null ? perm : row2["5"].ToString();
+                var role = accountRow == null ? perm : accountRow["5"].ToString();
                 mp.Reload(username.Text, role);
 
                 mp.Show();
@@ -421,16 +421,14 @@ namespace CameraController
 
         private void languageList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var sender_combo = languageList;
-
             Dictionary<string, string> Language_Dictionary = new Dictionary<string, string>()
             {
                 {"English", "en" },
                 {"Traditional Chinese", "zh-Hant" }
             };
 
-            string tmp = Language_Dictionary[sender_combo.Text];
-            IniManager.WriteIniFile("LanguageSetting", "Language", tmp);
+            string languageCode = Language_Dictionary[languageList.Text];
+            IniManager.WriteIniFile("LanguageSetting", "Language", languageCode);
 
             CultureInfo ci = new CultureInfo(IniManager.ReadIniFile("LanguageSetting", "Language", ""));
             Thread.CurrentThread.CurrentUICulture = ci;

@@ -350,12 +350,11 @@ namespace CameraController
                     // When several video tracks exist, the last one sets the size.
                     foreach (var item in media)
                     {
-                        var crt_media = item;
-                        if (crt_media.Type == Vlc.DotNet.Core.Interops.Signatures.MediaTrackTypes.Video)
+                        if (item.Type == Vlc.DotNet.Core.Interops.Signatures.MediaTrackTypes.Video)
                         {
-                            Trace.WriteLine(string.Format("width:{0} Height:{1}", crt_media.Video.Width, crt_media.Video.Height));
-                            width = crt_media.Video.Width;
-                            height = crt_media.Video.Height;
+                            Trace.WriteLine(string.Format("width:{0} Height:{1}", item.Video.Width, item.Video.Height));
+                            width = item.Video.Width;
+                            height = item.Video.Height;
                         }
                     }
                     // With no video track size known yet, the marquee stays off.

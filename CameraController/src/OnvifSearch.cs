@@ -83,8 +83,8 @@ namespace CameraController
                 HttpTransportBindingElement httpBinding = new HttpTransportBindingElement();
 
                 CustomBinding bind = new CustomBinding(new BindingElement[] { httpBinding });
-                devicemgmt.DeviceClient temp = new devicemgmt.DeviceClient(bind, endPointAddress);
-                string name = temp.GetHostname().Name.ToString();
+                devicemgmt.DeviceClient client = new devicemgmt.DeviceClient(bind, endPointAddress);
+                string name = client.GetHostname().Name.ToString();
                 return name;
             }
             catch (Exception e)
@@ -105,11 +105,11 @@ namespace CameraController
                 EndpointAddress endPointAddress = new EndpointAddress(uri);
                 HttpTransportBindingElement httpBinding = new HttpTransportBindingElement() { AuthenticationScheme = AuthenticationSchemes.Digest };
                 CustomBinding bind = new CustomBinding(new BindingElement[] { httpBinding });
-                devicemgmt.DeviceClient temp = new devicemgmt.DeviceClient(bind, endPointAddress);
-                temp.ClientCredentials.HttpDigest.AllowedImpersonationLevel = System.Security.Principal.TokenImpersonationLevel.Delegation;
-                temp.ClientCredentials.HttpDigest.ClientCredential.UserName = username;
-                temp.ClientCredentials.HttpDigest.ClientCredential.Password = password;
-                temp.SetHostname(deviceName);
+                devicemgmt.DeviceClient client = new devicemgmt.DeviceClient(bind, endPointAddress);
+                client.ClientCredentials.HttpDigest.AllowedImpersonationLevel = System.Security.Principal.TokenImpersonationLevel.Delegation;
+                client.ClientCredentials.HttpDigest.ClientCredential.UserName = username;
+                client.ClientCredentials.HttpDigest.ClientCredential.Password = password;
+                client.SetHostname(deviceName);
             }
             catch (Exception e)
             {
@@ -130,10 +130,10 @@ namespace CameraController
                 EndpointAddress endPointAddress = new EndpointAddress(uri);
                 HttpTransportBindingElement httpBinding = new HttpTransportBindingElement() { AuthenticationScheme = AuthenticationSchemes.Digest };
                 CustomBinding bind = new CustomBinding(new BindingElement[] { httpBinding });
-                devicemgmt.DeviceClient temp = new devicemgmt.DeviceClient(bind, endPointAddress);
-                temp.ClientCredentials.HttpDigest.ClientCredential.UserName = username;
-                temp.ClientCredentials.HttpDigest.ClientCredential.Password = password;
-                var info = await temp.GetScopesAsync();
+                devicemgmt.DeviceClient client = new devicemgmt.DeviceClient(bind, endPointAddress);
+                client.ClientCredentials.HttpDigest.ClientCredential.UserName = username;
+                client.ClientCredentials.HttpDigest.ClientCredential.Password = password;
+                var info = await client.GetScopesAsync();
 
                 foreach (var scope in info.Scopes)
                 {
@@ -171,11 +171,11 @@ namespace CameraController
             EndpointAddress endPointAddress = new EndpointAddress(uri);
             HttpTransportBindingElement httpBinding = new HttpTransportBindingElement() { AuthenticationScheme = AuthenticationSchemes.Digest };
             CustomBinding bind = new CustomBinding(new BindingElement[] { httpBinding });
-            devicemgmt.DeviceClient temp = new devicemgmt.DeviceClient(bind, endPointAddress);
+            devicemgmt.DeviceClient client = new devicemgmt.DeviceClient(bind, endPointAddress);
             
-            temp.ClientCredentials.HttpDigest.AllowedImpersonationLevel = System.Security.Principal.TokenImpersonationLevel.Delegation;
-            temp.ClientCredentials.HttpDigest.ClientCredential.UserName = username;
-            temp.ClientCredentials.HttpDigest.ClientCredential.Password = password;
+            client.ClientCredentials.HttpDigest.AllowedImpersonationLevel = System.Security.Principal.TokenImpersonationLevel.Delegation;
+            client.ClientCredentials.HttpDigest.ClientCredential.UserName = username;
+            client.ClientCredentials.HttpDigest.ClientCredential.Password = password;
 
             // The MAC and project name are read before the try block, so exceptions from those
             // calls reach the caller instead of becoming a status. The project name is fetched
@@ -196,7 +196,7 @@ namespace CameraController
                 WriteLog.Write($"開始獲取設備信息: {uri}");
                 // On success, the model reported by the device replaces the one derived from the
                 // project name.
-                var info = temp.GetDeviceInformation(out response.model, out response.firmware, out string SerialNumber, out response.HardwareName);
+                var info = client.GetDeviceInformation(out response.model, out response.firmware, out string SerialNumber, out response.HardwareName);
                 WriteLog.Write($"成功獲取設備信息: 型號: {response.model}, 韌體: {response.firmware}, 硬體名稱: {response.HardwareName}, 序列號: {SerialNumber}");
 
 
@@ -243,7 +243,7 @@ namespace CameraController
             }
             finally
             {
-                temp.Abort();
+                client.Abort();
             }
             return response;
         }

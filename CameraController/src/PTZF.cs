@@ -238,8 +238,7 @@ namespace CameraController
             catch (Exception)
             {
                 //---------------------------Retry---------------------------
-                var abc = AFMFStatus_Retry(ip);
-                status = abc;
+                status = AFMFStatus_Retry(ip);
             }
             return status;
         }
@@ -389,7 +388,7 @@ namespace CameraController
         /// For Change AutoTrack switch status
         /// </summary>
         /// <param name="ip">Device IP Address </param>
-        /// <param name="Command">On/Off AutoTrack Swith</param>
+        /// <param name="Command">On/Off AutoTrack Switch</param>
         public static void AutoTrackSwitch_Change
             (string ip,
              string Command

@@ -10,8 +10,8 @@ namespace CameraController
         {
             InitializeComponent();
             // The notice ships in the executable's folder, wherever the app was started from.
-            string imagePath = Path.Combine(Application.StartupPath, "UserExperienceillustrate", "User Experience -EnglishForApp(final).rtf");
-            richTextBox1.LoadFile(imagePath, RichTextBoxStreamType.RichText);
+            string noticePath = Path.Combine(Application.StartupPath, "UserExperienceillustrate", "User Experience -EnglishForApp(final).rtf");
+            richTextBox1.LoadFile(noticePath, RichTextBoxStreamType.RichText);
 
         }
 

@@ -184,10 +184,10 @@ namespace CameraController
             try
             {
                 //Create UDP client
-                using UdpClient URremote = new UdpClient();
+                using UdpClient udpClient = new UdpClient();
                 // Connect on UDP only fixes the default remote end, so no packet is sent and an
                 // unreachable camera does not fail here.
-                URremote.Connect(ip, 52381);
+                udpClient.Connect(ip, 52381);
 
                 // send command
                 string Hexcommand;
@@ -199,7 +199,7 @@ namespace CameraController
                 // odd-length string would make the last Substring throw.
                 DataBuffer = Enumerable.Range(0, Hexcommand.Length).Where(x => x % 2 == 0).Select(x => Convert.ToByte(Hexcommand.Substring(x, 2), 16)).ToArray();
                 // No reply is read, so "OK" means only that the datagram was handed to the socket.
-                URremote.Send(DataBuffer, DataBuffer.Length);
+                udpClient.Send(DataBuffer, DataBuffer.Length);
                 WriteLog.Write("Reboot done:" + ip);
                 return "OK";
             }

@@ -126,8 +126,8 @@ namespace CameraController
                 {
                     using (SQLiteConnection DB = new SQLiteConnection(dbStr_deviceList))
                     {
-                        var aa = DB.Query("SELECT name FROM sqlite_master WHERE type='table' AND name=@dbName LIMIT 1;", dic, null, true, null, null).Count();
-                        if (aa <= 0)
+                        var tableCount = DB.Query("SELECT name FROM sqlite_master WHERE type='table' AND name=@dbName LIMIT 1;", dic, null, true, null, null).Count();
+                        if (tableCount <= 0)
                         {
                             DB.Execute(sql, null);
                         }
@@ -173,14 +173,14 @@ namespace CameraController
                     using (SQLiteConnection DB = new SQLiteConnection(dbStr_group))
                     {
 
-                        var aa = DB.Query("SELECT name FROM sqlite_master WHERE type='table' AND name=@dbName LIMIT 1;", dic, null, true, null, null).Count();
-                        if (aa <= 0)
+                        var tableCount = DB.Query("SELECT name FROM sqlite_master WHERE type='table' AND name=@dbName LIMIT 1;", dic, null, true, null, null).Count();
+                        if (tableCount <= 0)
                         {
                             DB.Execute(sql, null);
                         }
 
-                        var bb = DB.Query("SELECT * FROM " + tableName_group + " WHERE groupName = 'All'", null, null, true, null, null).Count();
-                        if (bb <= 0)
+                        var allGroupCount = DB.Query("SELECT * FROM " + tableName_group + " WHERE groupName = 'All'", null, null, true, null, null).Count();
+                        if (allGroupCount <= 0)
                         {
                             DB.Execute(sql_insert, null);
                         }
@@ -225,8 +225,8 @@ namespace CameraController
                 {
                     using (SQLiteConnection DB = new SQLiteConnection(dbStr_belongs))
                     {
-                        var aa = DB.Query("SELECT name FROM sqlite_master WHERE type='table' AND name=@dbName LIMIT 1;", dic, null, true, null, null).Count();
-                        if (aa <= 0)
+                        var tableCount = DB.Query("SELECT name FROM sqlite_master WHERE type='table' AND name=@dbName LIMIT 1;", dic, null, true, null, null).Count();
+                        if (tableCount <= 0)
                         {
                             DB.Execute(sql, null);
                         }
@@ -271,8 +271,8 @@ namespace CameraController
                 {
                     using (SQLiteConnection DB = new SQLiteConnection(dbStr_userView))
                     {
-                        var aa = DB.Query("SELECT name FROM sqlite_master WHERE type='table' AND name=@dbName LIMIT 1;", dic, null, true, null, null).Count();
-                        if (aa <= 0)
+                        var tableCount = DB.Query("SELECT name FROM sqlite_master WHERE type='table' AND name=@dbName LIMIT 1;", dic, null, true, null, null).Count();
+                        if (tableCount <= 0)
                         {
                             DB.Execute(sql, null);
                         }
@@ -320,9 +320,9 @@ namespace CameraController
 
         private static bool CheckColumnExist(SQLiteConnection DB, string TableName, string needCheckColumnName)
         {
-            var mytable = DB.Query("pragma table_info(" + TableName + ")", null, null, true, null, null);
+            var columns = DB.Query("pragma table_info(" + TableName + ")", null, null, true, null, null);
             List<string> listColumnName_from_DB = new List<string>();
-            foreach (var col in mytable)
+            foreach (var col in columns)
             {
                 listColumnName_from_DB.Add(col.name);
 

@@ -21,7 +21,7 @@ namespace CameraController
         private SWInformation Software_Info;
 
         /// <summary>
-        /// Cdecl, with the name velvitoed as an ANSI string; the native side fills
+        /// Cdecl, with the name marshalled as an ANSI string; the native side fills
         /// getSwInformation in place.
         /// </summary>
         [DllImport("LUAWS_API_FOR_CSHARP.dll", CallingConvention = CallingConvention.Cdecl)]
@@ -120,8 +120,8 @@ namespace CameraController
         private void LanguageList_SelectedIndexChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> Language_Dictionary_Reverse = new Dictionary<string, string>() { { "English", "en" }, { "Traditional Chinese", "zh-Hant" } };
-            string rsltstr = Language_Dictionary_Reverse[languageList.Text];
-            IniManager.WriteIniFile("LanguageSetting", "Language", rsltstr);
+            string languageCode = Language_Dictionary_Reverse[languageList.Text];
+            IniManager.WriteIniFile("LanguageSetting", "Language", languageCode);
             CultureInfo ci = new CultureInfo(IniManager.ReadIniFile("LanguageSetting", "Language", ""));
             Thread.CurrentThread.CurrentUICulture = ci;
         }
@@ -136,8 +136,8 @@ namespace CameraController
 
 
             Debug.WriteLine(DateTime.Now.ToString() + " AWS Funtion Run");
-            SWInformation outJsonData = new SWInformation();
-            outJsonData = default;
+            SWInformation swInformation = new SWInformation();
+            swInformation = default;
             var tcs = new TaskCompletionSource<SWInformation>();
             var cancellationTokenSource = new CancellationTokenSource();
             CancellationToken token = cancellationTokenSource.Token;
@@ -157,7 +157,7 @@ namespace CameraController
                 {
 
                     
-                    getSoftwareInformationByName(SoftwareName, ref outJsonData);
+                    getSoftwareInformationByName(SoftwareName, ref swInformation);
 
 
 
@@ -165,18 +165,18 @@ namespace CameraController
                 }
                 catch(Exception error)
                 {
-                    // A failing call is only logged, and the task still completes with outJsonData
+                    // A failing call is only logged, and the task still completes with swInformation
                     // as it stands.
                     WriteLog.Write(string.Format("Get AWS Software Data Error:{0}", error));
                 }
                 
                 // TrySetResult does nothing if the timeout already cancelled the task.
-                tcs.TrySetResult(outJsonData);
+                tcs.TrySetResult(swInformation);
             }, token);
             t.Start();             
             // The delay is never cancelled, so after a normal result TrySetCanceled just returns
             // false.
-            Task.Delay(10000).ContinueWith(task => { bool result = tcs.TrySetCanceled(); });
+            Task.Delay(10000).ContinueWith(task => { tcs.TrySetCanceled(); });
             return tcs.Task;
         }
 
@@ -262,8 +262,8 @@ namespace CameraController
 
         private void VersionUpdate_MouseEnter(object sender, EventArgs e)
         {
-            Button pB = (Button)sender;
-            pB.BackgroundImage = Resources.btn_a_h_property_word__status_hover;
+            Button btn = (Button)sender;
+            btn.BackgroundImage = Resources.btn_a_h_property_word__status_hover;
         }
 
         private void VersionUpdate_MouseLeave(object sender, EventArgs e)
@@ -272,16 +272,16 @@ namespace CameraController
             // is left in place.
             if (VersionUpdate.Enabled)
             {
-                Button pB = (Button)sender;
-                pB.BackgroundImage = Resources.btn_a_n_property_word__status_normal;
+                Button btn = (Button)sender;
+                btn.BackgroundImage = Resources.btn_a_n_property_word__status_normal;
 
             }
         }
 
         private void VersionUpdate_MouseDown(object sender, MouseEventArgs e)
         {
-            Button pB = (Button)sender;
-            pB.BackgroundImage = Resources.btn_a_p_property_word__status_pressed;
+            Button btn = (Button)sender;
+            btn.BackgroundImage = Resources.btn_a_p_property_word__status_pressed;
         }
 
         private void VersionUpdate_MouseUp(object sender, MouseEventArgs e)
@@ -291,17 +291,17 @@ namespace CameraController
 
         private void VersionUpdate_EnabledChanged(object sender, EventArgs e)
         {
-            Button pB = (Button)sender;
-            if (pB.Enabled)
+            Button btn = (Button)sender;
+            if (btn.Enabled)
             {
-                pB.BackgroundImage = Resources.btn_a_n_property_word__status_normal;
-                pB.ForeColor = Color.White;
+                btn.BackgroundImage = Resources.btn_a_n_property_word__status_normal;
+                btn.ForeColor = Color.White;
                 
             }
             else
             {
-                pB.BackgroundImage = Resources.btn_a_d_property_word__status_disable;
-                pB.ForeColor = Color.FromArgb(191, 191, 191);
+                btn.BackgroundImage = Resources.btn_a_d_property_word__status_disable;
+                btn.ForeColor = Color.FromArgb(191, 191, 191);
             }
         }
         private void VersionUpdate_Paint(object sender, PaintEventArgs e)

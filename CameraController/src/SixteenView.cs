@@ -296,8 +296,7 @@ namespace CameraController
         {
 
             // This is null when no output is named "directsound".
-            AudioOutputDescription aod = control.Audio.Outputs.All.FirstOrDefault(x => x.Name == "directsound");
-            control.Audio.Outputs.Current = aod;
+            control.Audio.Outputs.Current = control.Audio.Outputs.All.FirstOrDefault(x => x.Name == "directsound");
 
             control.Audio.Volume = 0;
             control.Audio.IsMute = true;
@@ -330,12 +329,11 @@ namespace CameraController
                     MediaTrackInfosStructure[] infos = vlc.GetCurrentMedia().TracksInformations;
                     foreach (MediaTrackInfosStructure info in infos)
                     {
-                        MediaTrackInfosStructure mti = info;
-                        if (mti.Type == MediaTrackTypes.Video)
+                        if (info.Type == MediaTrackTypes.Video)
                         {
-                            System.Diagnostics.Trace.WriteLine(string.Format("width:{0} Height:{1}", mti.Video.Width, mti.Video.Height));
-                            width = mti.Video.Width;
-                            height = mti.Video.Height;
+                            System.Diagnostics.Trace.WriteLine(string.Format("width:{0} Height:{1}", info.Video.Width, info.Video.Height));
+                            width = info.Video.Width;
+                            height = info.Video.Height;
                         }
                     }
 

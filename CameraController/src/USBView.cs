@@ -626,10 +626,10 @@ namespace CameraController
                         // returns an empty array for a missing name, and indexing [0] then throws.
                         for (int i = 1; i <= 9; i++)
                         {
-                            Control[] slider = CameraForm.Controls.Find("preset" + i.ToString(), true);
+                            Control[] preset = CameraForm.Controls.Find("preset" + i.ToString(), true);
                             Control[] content = CameraForm.Controls.Find("content" + i.ToString(), true);
-                            ((PictureBox)(object)slider[0]).BackgroundImage = null;
-                            slider[0].Enabled = false;
+                            preset[0].BackgroundImage = null;
+                            preset[0].Enabled = false;
                             content[0].Visible = true;
                         }
 

@@ -12,11 +12,11 @@ namespace CameraController
             int maxWidth = 0;
             // The Graphics object is only needed for measuring; an empty Items list leaves
             // maxWidth at zero.
-            using var temp = myCombo.CreateGraphics();
+            using var graphics = myCombo.CreateGraphics();
 
             foreach (var obj in myCombo.Items)
             {
-                var newWidth = (int)temp.MeasureString(obj.ToString(), myCombo.Font).Width;
+                var newWidth = (int)graphics.MeasureString(obj.ToString(), myCombo.Font).Width;
                 if (maxWidth < newWidth)
                     maxWidth = newWidth;
             }

@@ -22,15 +22,15 @@ namespace CameraController
             string line = "";
             string[] aryLine;
             int columnCount = 0;
-            bool iscollomn = true;
+            bool isFirstLine = true;
             while ((line = sr.ReadLine()) != null)//讀取CSV文件的每行
             {
                 // Fields are not quoted, so any 'Σ' inside a value splits it.
                 aryLine = line.Split('Σ');//把讀到的一行數據用Σ分割成數組
                 columnCount = aryLine.Length;//獲取本行數據的列數，把數組長度賦予給列數
-                if (iscollomn && !hascolumn)//如果是第一行，則將該行作為列標題，創建列
+                if (isFirstLine && !hascolumn)//如果是第一行，則將該行作為列標題，創建列
                 {
-                    iscollomn = false;
+                    isFirstLine = false;
                     //用列數循環創建列
                     for (int c = 0; c < columnCount; c++)
                     {
@@ -38,9 +38,9 @@ namespace CameraController
                         dt.Columns.Add(dc);
                     }
                 }
-                if (iscollomn & hascolumn)
+                if (isFirstLine & hascolumn)
                 {
-                    iscollomn = false;
+                    isFirstLine = false;
                     {
                         //用列數循環創建列
                         for (int c = 0; c < columnCount; c++)
